@@ -359,7 +359,7 @@ namespace xSpinFamily
 		public override string Name
 		{
 			get{
-				if (_ActiveMode==DrivingMode.Voltage)
+				if (_ActiveMode==DrivingMode.VM)
 				{
 				    return VoltageModeName;
 				}
@@ -372,7 +372,7 @@ namespace xSpinFamily
 		public override string Description
 		{
 			get{
-				if (_ActiveMode==DrivingMode.Voltage)
+				if (_ActiveMode==DrivingMode.VM)
 				{
 				    return VoltageModeDescription;
 				}
@@ -519,7 +519,7 @@ namespace xSpinFamily
 			_RESERVED = RESERVED;
 		}
 
-		public virtual void AddParameters(xSpinParameter[] pars)
+		public virtual void AddParameters(params xSpinParameter[] pars)
 		{
 			base.AddParameters(pars);
 		}

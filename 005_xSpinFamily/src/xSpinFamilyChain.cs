@@ -7,7 +7,7 @@ namespace xSpinFamily
     {
         /// <summary>
         /// The read buffer is sized to _MaxChainNodes + 1 (9 bytes), which matches the longest
-        /// frame, the one used on a BT_RevA board.
+        /// frame, the one used on a IBUUI_BOARD (daisy-chain) board.
         /// </summary>
         private const int _MaxChainNodes = 8;
 
@@ -32,7 +32,7 @@ namespace xSpinFamily
             get
             {
                 int tempSum = 0;
-                _board[_GPIO_BUSY].Read(ref tempSum);
+                _board[_GPIO_BUSY].Read(out tempSum);
                 // A pin level of 0 or less reads as true, so this property is true when the pin is
                 // low.
                 return tempSum <= 0;
@@ -47,7 +47,7 @@ namespace xSpinFamily
             get
             {
                 int tempSum = 0;
-                _board[_GPIO_FLAG].Read(ref tempSum);
+                _board[_GPIO_FLAG].Read(out tempSum);
                 // True when the pin is low, which the summary describes as the fault condition.
                 return tempSum <= 0;
             }
@@ -61,7 +61,7 @@ namespace xSpinFamily
             get
             {
                 int tempSum = 0;
-                _board[_GPIO_RESET].Read(ref tempSum);
+                _board[_GPIO_RESET].Read(out tempSum);
                 return tempSum <= 0;
             }
             set
@@ -108,7 +108,7 @@ namespace xSpinFamily
             }
         }
 
-        public xSpinFamilyChain(LordaTia.IBUUIBoard board)
+        public xSpinFamilyChain(LordaTia.BELVITORBoard board)
             : base(board)
         {
             // _autopackcatch is set before the events are linked.
@@ -151,10 +151,10 @@ namespace xSpinFamily
             if (result < 0)
                 return result;
             // Setup BUSY & FLAG GPIOs
-            result = _board.WriteGPIOSettings(_GPIO_FLAG, LordaTia.GPIOMode.INPUT_PULLUP);
+            result = _board.WriteGPIOSettings(_GPIO_FLAG, LordaTia.GPIOMode.INPUT_PULLUPPED);
             if (result < 0)
                 return result;
-            result = _board.WriteGPIOSettings(_GPIO_BUSY, LordaTia.GPIOMode.INPUT_PULLUP);
+            result = _board.WriteGPIOSettings(_GPIO_BUSY, LordaTia.GPIOMode.INPUT_PULLUPPED);
             if (result < 0)
                 return result;
             result = _board.WriteGPIOSettings(_GPIO_STBY, LordaTia.GPIOMode.OUTPUT);
@@ -203,7 +203,7 @@ namespace xSpinFamily
         /// <summary>
         /// Enumerates attached devices of xSPIN Family. Max 8 devices (daisy chain).
         /// </summary>
-        /// <param name="curBoardType">BT_RevA or BT_RevB</param>
+        /// <param name="curBoardType">IBUUI_BOARD or LEGACY_BOARD</param>
         /// <returns>Number of devices attached to chain.</returns>
         public int EnumChain(BoardType curBoardType)
         {
@@ -213,10 +213,10 @@ namespace xSpinFamily
         public int EnumChain(BoardType curBoardType, DeviceType dt)
         {
             int result = 0;
-            // On a BT_RevA board the frame is one byte per possible node plus one, so 8 nodes give
+            // On an IBUUI_BOARD board the frame is one byte per possible node plus one, so 8 nodes give
             // a 9-byte transfer; any other board type sends a single byte and can detect at most
             // one device.
-            int tempLength = (curBoardType == BoardType.BT_RevA) ? _MaxChainNodes + 1 : 
+            int tempLength = (curBoardType == BoardType.IBUUI_BOARD) ? _MaxChainNodes + 1 : 
                 1;
             byte[] tempReadBuffer = new byte[_MaxChainNodes + 1];
             int i;
@@ -228,11 +228,11 @@ namespace xSpinFamily
             result = _SPIboard.InitSPI();
             if (result < 0) return result;
             result = _SPIboard.WriteSPISettings(_SPIboard.CPHA ? 1 : 0, _SPIboard.CPOL ? 1 : 0, 
-                LordaTia.SPI.BRPrescaler.DIV128, tempLength);
+                LordaTia.SPI.BRPrescaler.BR_280kHz, tempLength);
             if (result < 0) return result;
             result = _SPIboard.WriteSPI(new byte[0], 0, tempReadBuffer, tempLength);
             if (result < 0) return result;
-            result = _SPIboard.ReadLoopBackData(ref tempReadBuffer, tempLength);
+            result = _SPIboard.ReadLoopBackData(out tempReadBuffer, tempLength);
             if (result < 0) return result;
             int devCount = 0;
             int undefCount = 0;

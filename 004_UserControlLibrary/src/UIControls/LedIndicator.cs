@@ -275,4 +275,8 @@ namespace UIControls {
 		protected virtual void OnOnOffModifierChange() {	this.Refresh();}
 		#endregion Raising events
 	}
+	/// <summary>
+	/// Shape of the LED; the control draws it round.
+	/// </summary>
+	public enum LEDIndicatorShape { Circle }
 }

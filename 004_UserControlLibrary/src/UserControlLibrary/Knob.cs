@@ -317,4 +317,9 @@ namespace UserControlLibrary
 
         #endregion
     }
+
+    /// <summary>
+    /// Kind of pointer the knob draws; it draws a line.
+    /// </summary>
+    public enum KnobIndicatorType { Line }
 }
