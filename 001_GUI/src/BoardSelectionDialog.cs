@@ -20,16 +20,16 @@ namespace GUI
 
         private void ibuuiPic_Click(object sender, EventArgs e)
         {
-            SelectedBoard = xSpinFamily.BoardType.IBUUI;
+            SelectedBoard = xSpinFamily.BoardType.IBUUI_BOARD;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
         private void uusciPic_Click(object sender, EventArgs e)
         {
-            // The uusci picture maps to BoardType.PANASONIC, not to a member named after its
+            // The uusci picture maps to BoardType.LEGACY_BOARD, not to a member named after its
             // panel.
-            SelectedBoard = xSpinFamily.BoardType.PANASONIC;
+            SelectedBoard = xSpinFamily.BoardType.LEGACY_BOARD;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -5,7 +5,7 @@ using xSpinFamily;
 using System.Globalization;
 using LordaTia;
 using LordaTia.SPI;
-using IBUUserInterface;
+using GUI;
 
 namespace GUI
 {
@@ -645,7 +645,7 @@ namespace GUI
             _chain.Board.DisconnectBoard();
             // Error code shown as eight hex digits. For example, 255 is shown as "0x000000FF"
             // followed by its message.
-            string msg = "0x" + err.ToString("X8") + " " + IBUUIErrorCodes.ErrorMsg(err);
+            string msg = "0x" + err.ToString("X8") + " " + BELVITORErrorCodes.ErrorMsg(err);
             MessageBox.Show(
                 "Communication error." + System.Environment.NewLine + msg,
                 "Error",

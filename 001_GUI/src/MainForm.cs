@@ -41,7 +41,7 @@ namespace GUI
         xSpinFamilyChain _chain;
         DevicePolling _SysPolling;
         int _FormSelectedDev;
-        BoardType _SelectedBoardType = BoardType.PCC009V1;
+        BoardType _SelectedBoardType = BoardType.LEGACY_BOARD;
 
         public MainForm()
         {
@@ -92,6 +92,7 @@ namespace GUI
 
         void MainFormLoad(object sender, EventArgs e)
         {
+            _SelectedBoardType = (BoardType)Properties.Settings.Default.BoardType;
             if (Properties.Settings.Default.ShowBoardSelDiag)
             {
                 BoardSelectionDialog diag = new BoardSelectionDialog(false, true);
@@ -116,10 +117,10 @@ namespace GUI
             // since all three use it.
             switch (_SelectedBoardType)
             {
-                case BoardType.PCC009V2:
-                    _chain = new xSpinFamilyChain(new IBUUIBoardSPI(true, true, brp, 0));
+                case BoardType.IBUUI_BOARD:
+                    _chain = new xSpinFamilyChain(new BELVITORBoardSPI(true, true, brp, 0));
                     break;
-                case BoardType.PCC009V1:
+                case BoardType.LEGACY_BOARD:
                     _chain = new xSpinFamilyChain(new LEGACYBoardSPI(true, true, brp, 0));
                     break;
             }
@@ -331,8 +332,8 @@ namespace GUI
                     string boardstr;
                     switch (_SelectedBoardType)
                     {
-                        case BoardType.PCC009V2: boardstr = "STEVAL-PCC009V2"; break;
-                        case BoardType.PCC009V1: boardstr = "STEVAL-PCC009V1"; break;
+                        case BoardType.IBUUI_BOARD: boardstr = "STEVAL-PCC009V2"; break;
+                        case BoardType.LEGACY_BOARD: boardstr = "STEVAL-PCC009V1"; break;
                         default: boardstr = "UNKNOWN"; break;
                     }
                     string msg = string.Format("Communication board initialization failed.\n" +
@@ -370,7 +371,7 @@ namespace GUI
                 ConnectedDevices = 1;
                 // Only PCC009V2 asks for a chain length; PCC009V1 always gets a single device.
                 // Cancelling the chain dialog closes the connection and loops back to reconnect.
-                if (_SelectedBoardType == BoardType.PCC009V2)
+                if (_SelectedBoardType == BoardType.IBUUI_BOARD)
                 {
                     //Show device number selection dialog
                     ChainDefinitionDialog ChainDevDiag = new ChainDefinitionDialog();
@@ -405,7 +406,7 @@ namespace GUI
             }
 
             // Warning on PCC009V1 and daisy-chain attempt
-            if (_SelectedBoardType == BoardType.PCC009V1 && !LegacyBWarningMsgDisplayed)
+            if (_SelectedBoardType == BoardType.LEGACY_BOARD && !LegacyBWarningMsgDisplayed)
             {
                 LegacyBWarningMsgDisplayed = true;
                 string msg = "The STEVAL-PCC009V1 board does not support the daisy-chain feature.\n" +

@@ -7,7 +7,7 @@ using System.IO;
 using xSpinFamily;
 using LordaTia;
 using GUI.Properties;
-using IBUUI;
+using LordaTia;
 #endregion
 
 namespace GUI

@@ -40,12 +40,12 @@ namespace GUI
         /// larger prescaler is a slower clock. Reordering either list breaks the mapping in both
         /// directions.
         /// </summary>
-        private LordaTia.SPI.BRPrescaler[] SPIprescalerList = {LordaTia.SPI.BRPrescaler.Prescaler256,
-                                                LordaTia.SPI.BRPrescaler.Prescaler128,
-                                                LordaTia.SPI.BRPrescaler.Prescaler64,
-                                                LordaTia.SPI.BRPrescaler.Prescaler32,
-                                                LordaTia.SPI.BRPrescaler.Prescaler16,
-                                                LordaTia.SPI.BRPrescaler.Prescaler8};
+        private LordaTia.SPI.BRPrescaler[] SPIprescalerList = {LordaTia.SPI.BRPrescaler.BR_140kHz,
+                                                LordaTia.SPI.BRPrescaler.BR_280kHz,
+                                                LordaTia.SPI.BRPrescaler.BR_560kHz,
+                                                LordaTia.SPI.BRPrescaler.BR_1MHz,
+                                                LordaTia.SPI.BRPrescaler.BR_2MHz,
+                                                LordaTia.SPI.BRPrescaler.BR_4MHz};
 
         /// <summary>
         /// Polling periods in milliseconds, index-aligned with pollingTimeComboBox items; for

@@ -1,0 +1,16 @@
+namespace GUI
+{
+    using System;
+    using System.Windows.Forms;
+
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}

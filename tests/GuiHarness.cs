@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the program as Main starts it, on its own UI thread, with the settings in a temporary
+    /// folder and the board stand-in's chain length given.
+    /// </summary>
+    public sealed class Gui : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static readonly Assembly GuiAssembly = typeof(GUI.MainForm).Assembly;
+        public static readonly string ConfigHome = Path.Combine(Path.GetTempPath(), "dspin-tests-" + Guid.NewGuid().ToString("N"));
+
+        static Gui()
+        {
+            // Mono keeps user.config under $XDG_CONFIG_HOME (~/.config by default).
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+        }
+
+        public Form Main;
+        Thread _ui;
+
+        /// <summary>The program's settings object (GUI.Properties.Settings.Default).</summary>
+        public static object Settings
+        {
+            get { return GuiAssembly.GetType("GUI.Properties.Settings").GetProperty("Default", Any).GetValue(null); }
+        }
+
+        public static void Set(string name, object value)
+        {
+            Settings.GetType().GetProperty(name).SetValue(Settings, value);
+        }
+
+        public static object Setting(string name)
+        {
+            return Settings.GetType().GetProperty(name).GetValue(Settings);
+        }
+
+        /// <summary>Starts Main; with the selection dialog on, <paramref name="pick"/> clicks a board picture.</summary>
+        public static Gui Start(int chips, int boardType = 0, string pick = null)
+        {
+            Environment.SetEnvironmentVariable("BOARDSTUB_ABSENT", null);
+            Environment.SetEnvironmentVariable("BOARDSTUB_CHIPS", chips.ToString());
+            Set("BoardType", boardType);
+            Set("ShowBoardSelDiag", pick != null);
+            var g = new Gui();
+            g._ui = new Thread(() => GuiAssembly.EntryPoint.Invoke(null, null));
+            g._ui.SetApartmentState(ApartmentState.STA);
+            g._ui.IsBackground = true;
+            g._ui.Start();
+            if (pick != null)
+            {
+                Form dialog = WaitForm(f => f is GUI.BoardSelectionDialog);
+                dialog.Invoke((Action)(() => Call(dialog, pick, null, EventArgs.Empty)));
+            }
+            g.Main = WaitForm(f => f is GUI.MainForm && f.Visible);
+            // MainFormLoad has run once the polling object exists and the UI thread is free again.
+            WaitUntil(() => Get(g.Main, "_SysPolling") != null);
+            g.Ui(() => { });
+            return g;
+        }
+
+        public static Form WaitForm(Func<Form, bool> match, int ms = 10000)
+        {
+            Form found = null;
+            WaitUntil(() =>
+            {
+                try { foreach (Form f in Application.OpenForms) if (match(f)) { found = f; return true; } }
+                catch (InvalidOperationException) { }
+                return false;
+            }, ms);
+            return found;
+        }
+
+        public static void WaitUntil(Func<bool> cond, int ms = 5000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                Assert.True(DateTime.Now < end, "condition not met in time");
+                Thread.Sleep(20);
+            }
+        }
+
+        public static object Get(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, Any);
+                if (f != null) return f.GetValue(o);
+                var p = t.GetProperty(name, Any);
+                if (p != null) return p.GetValue(o);
+            }
+            throw new MissingMemberException(o.GetType().Name, name);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        public T Get<T>(string name) { return (T)Get(Main, name); }
+
+        /// <summary>Runs code on the UI thread and waits for it.</summary>
+        public T Ui<T>(Func<T> f) { return (T)Main.Invoke(f); }
+        public void Ui(Action a) { Main.Invoke(a); }
+
+        /// <summary>Clicks a button or tool-strip item of the main window, as a user would (the click may open a modal box).</summary>
+        public void Click(string name, Form on = null)
+        {
+            object c = Get(on ?? Main, name);
+            (on ?? Main).BeginInvoke((Action)(() =>
+            {
+                if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
+                else if (c is Button) ((Button)c).PerformClick();
+                else Call(c, "OnClick", EventArgs.Empty);
+            }));
+            Thread.Sleep(50);
+        }
+
+        /// <summary>Waits for a message box with this caption and answers it.</summary>
+        public static string Answer(string caption, DialogResult answer)
+        {
+            Form box = WaitForm(f => f.Text == caption && f.Visible);
+            string text = null;
+            box.Invoke((Action)(() =>
+            {
+                foreach (Control c in box.Controls) text += c.Text;
+                box.DialogResult = answer;
+            }));
+            return text;
+        }
+
+        public void Dispose()
+        {
+            if (Main != null && !Main.IsDisposed)
+                Main.BeginInvoke((Action)(() => Main.Close()));
+            _ui.Join(10000);
+        }
+    }
+}
