@@ -19,8 +19,8 @@ namespace Tests
 
         static Gui()
         {
-            // Mono keeps user.config under $XDG_CONFIG_HOME (~/.config by default).
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", ConfigHome);
+            // Mono keeps user.config under $XDG_DATA_HOME (~/.local/share by default).
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", ConfigHome);
         }
 
         public Form Main;
