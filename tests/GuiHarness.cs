@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,12 +44,13 @@ namespace Tests
         }
 
         /// <summary>Starts Main; with the selection dialog on, <paramref name="pick"/> clicks a board picture.</summary>
-        public static Gui Start(int chips, int boardType = 0, string pick = null)
+        public static Gui Start(int chips, int boardType = 0, string pick = null, bool showNextTime = true)
         {
             Environment.SetEnvironmentVariable("BOARDSTUB_ABSENT", null);
             Environment.SetEnvironmentVariable("BOARDSTUB_CHIPS", chips.ToString());
             Set("BoardType", boardType);
             Set("ShowBoardSelDiag", pick != null);
+            var old = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             var g = new Gui();
             g._ui = new Thread(() => GuiAssembly.EntryPoint.Invoke(null, null));
             g._ui.SetApartmentState(ApartmentState.STA);
@@ -56,10 +58,14 @@ namespace Tests
             g._ui.Start();
             if (pick != null)
             {
-                Form dialog = WaitForm(f => f is GUI.BoardSelectionDialog);
-                dialog.Invoke((Action)(() => Call(dialog, pick, null, EventArgs.Empty)));
+                Form dialog = WaitForm(f => f is GUI.BoardSelectionDialog && f.Visible && !old.Contains(f));
+                dialog.Invoke((Action)(() =>
+                {
+                    ((CheckBox)Get(dialog, "showagainChkBox")).Checked = showNextTime;
+                    Call(dialog, pick, null, EventArgs.Empty);
+                }));
             }
-            g.Main = WaitForm(f => f is GUI.MainForm && f.Visible);
+            g.Main = WaitForm(f => f is GUI.MainForm && f.Visible && !old.Contains(f));
             // MainFormLoad has run once the polling object exists and the UI thread is free again.
             WaitUntil(() => Get(g.Main, "_SysPolling") != null);
             g.Ui(() => { });
@@ -111,15 +117,14 @@ namespace Tests
         public T Ui<T>(Func<T> f) { return (T)Main.Invoke(f); }
         public void Ui(Action a) { Main.Invoke(a); }
 
-        /// <summary>Clicks a button or tool-strip item of the main window, as a user would (the click may open a modal box).</summary>
+        /// <summary>Clicks a button or tool-strip item of a window, as a user would (the click may open a modal box).</summary>
         public void Click(string name, Form on = null)
         {
             object c = Get(on ?? Main, name);
             (on ?? Main).BeginInvoke((Action)(() =>
             {
                 if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
-                else if (c is Button) ((Button)c).PerformClick();
-                else Call(c, "OnClick", EventArgs.Empty);
+                else Call(c, "OnClick", EventArgs.Empty);   // also on a tab page not shown
             }));
             Thread.Sleep(50);
         }
@@ -131,7 +136,8 @@ namespace Tests
             string text = null;
             box.Invoke((Action)(() =>
             {
-                foreach (Control c in box.Controls) text += c.Text;
+                // Mono's message box draws its text itself
+                text = box.GetType().GetField("msgbox_text", Any) != null ? (string)Get(box, "msgbox_text") : "";
                 box.DialogResult = answer;
             }));
             return text;
@@ -139,7 +145,11 @@ namespace Tests
 
         public void Dispose()
         {
-            if (Main != null && !Main.IsDisposed)
+            // a box or dialog left open by a failed step is closed first
+            foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                if (f != Main && f.Visible && f.Modal && f.IsHandleCreated)
+                    f.BeginInvoke((Action)(() => f.DialogResult = DialogResult.Cancel));
+            if (Main != null && !Main.IsDisposed && Main.IsHandleCreated)
                 Main.BeginInvoke((Action)(() => Main.Close()));
             _ui.Join(10000);
         }

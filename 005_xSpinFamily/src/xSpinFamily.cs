@@ -1005,12 +1005,12 @@ namespace xSpinFamily
 			case "home":
 			case "Home":
 			case "HOME":
-				res = 1;
+				res = 0;
 				return true;
 			case "mark":
 			case "Mark":
 			case "MARK":
-				res = 0;
+				res = 1;
 				return true;
 			default:
 				return false;
