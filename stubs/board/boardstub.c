@@ -1,7 +1,9 @@
 /*
  * Stand-in for the USB communication boards' native SDK DLLs (SPI_SDK.dll of STEVAL-PCC009V2,
  * LEGACYdrv\SPI_SDK.dll of STEVAL-PCC009V1) and for the daisy chain of L6472 driver chips behind
- * them. The boards and chips are devices this machine lacks; this file lets LordaTia run against
+ * them; also for the other boards' SDKs (SPI_30PinSDK.dll onto the same SPI engine, I2C_SDK.dll
+ * and I2C_30pinSDK.dll as a memory-like I2C slave, SCI_SDK.dll, SCI_30pinSDK.dll and
+ * SCI_30pinSDKTwo.dll as a UART that loops back what is sent). The boards and chips are devices this machine lacks; this file lets LordaTia run against
  * a plain model of them (see shared/BOARD.md). Mapped by LordaTia.dll.config.
  *
  * Settings (environment, read at each SPI_Connect, as a board is plugged in anew):
@@ -339,3 +341,134 @@ SDK SPI_ReadLoopBackData(u8 *data, u32 len, u32 res)
 }
 SDK SPI_AnalogSettings(u8 *cmd, u32 len, u32 res) { (void)cmd; (void)len; (void)res; return E_NONE; }
 SDK SPI_AnalogReadData(u8 ch, u8 *data, u32 len, u32 res) { (void)ch; (void)res; memset(data, 0, len < 20 ? len : 20); return E_NONE; }
+
+/* ---- 30-pin SPI dongle: the same SPI engine and chain ---- */
+SDK SPI2_Connect(void) { return SPI_Connect(); }
+SDK SPI2_Disconnect(void) { return SPI_Disconnect(); }
+SDK SPI2_Reset(void) { return SPI_Reset(); }
+SDK SPI2_GetVersion(u8 a, u8 b, u8 c, u8 d) { return SPI_GetVersion(a, b, c, d); }
+SDK SPI2_InitSPICommunication(void) { return SPI_InitSPICommunication(); }
+SDK SPI2_ReadSPIStatus(u8 *c, u8 *d, u32 l, u32 r) { return SPI_ReadSPIStatus(c, d, l, r); }
+SDK SPI2_WriteSPISettings(u8 *s, u32 l, u32 r) { return SPI_WriteSPISettings(s, l, r); }
+SDK SPI2_WriteGPIOSetting(u8 *s, u32 l, u32 r) { return SPI_WriteGPIOSetting(s, l, r); }
+SDK SPI2_WriteSPIPWMSetting(u8 p, u8 *c, u32 l, u32 r) { return SPI_WriteSPIPWMSetting(p, c, l, r); }
+SDK SPI2_WriteSPIGPIO(u8 p, u8 *d, u32 l, u32 r) { return SPI_WriteSPIGPIO(p, d, l, r); }
+SDK SPI2_ReadSPIGPIO(u8 p, u8 *d, u32 l, u32 r) { return SPI_ReadSPIGPIO(p, d, l, r); }
+SDK SPI2_ReadInterrupt(u8 p, u8 *d, u32 l, u32 r) { return SPI_ReadInterrupt(p, d, l, r); }
+SDK SPI2_WriteRegisterAddress(u8 *c, u8 *d, u32 l, u32 r) { return SPI_WriteRegisterAddress(c, d, l, r); }
+SDK SPI2_ReadLoopBackData(u8 *d, u32 l, u32 r) { return SPI_ReadLoopBackData(d, l, r); }
+SDK SPI2_ReadRegisterAddress(u8 *c, u8 *d, u32 l, u32 r) { return SPI_ReadRegisterAddress(c, d, l, r); }
+SDK SPI2_AnalogSettings(u8 *c, u32 l, u32 r) { return SPI_AnalogSettings(c, l, r); }
+SDK SPI2_AnalogReadData(u8 ch, u8 *d, u32 l, u32 r) { return SPI_AnalogReadData(ch, d, l, r); }
+
+/* ---- I2C and UART boards: GPIO levels, modes and PWM settings kept per pin ---- */
+typedef struct { u8 mode[NPINS][3], level[NPINS], pwm[NPINS][5], settings[8]; } auxboard;
+
+static void aux_init(auxboard *b) { if (!b->level[0]) { memset(b->level, 1, sizeof b->level); } }
+static u32 aux_gpio_setting(auxboard *b, const u8 *set)
+{
+    LOCKED(aux_init(b); if (set[0] > 0 && set[0] < NPINS) memcpy(b->mode[set[0]], set + 1, 3));
+    return E_NONE;
+}
+static u32 aux_pwm(auxboard *b, u8 pin, const u8 *cmd, int n)
+{
+    LOCKED(if (pin > 0 && pin < NPINS) memcpy(b->pwm[pin], cmd, n));
+    return E_NONE;
+}
+static u32 aux_write_gpio(auxboard *b, u8 pin, const u8 *d)
+{
+    LOCKED(aux_init(b); if (pin > 0 && pin < NPINS) b->level[pin] = d[0] ? 1 : 0);
+    return E_NONE;
+}
+static u32 aux_read_gpio(auxboard *b, u8 pin, u8 *d)
+{
+    LOCKED(aux_init(b); d[0] = pin > 0 && pin < NPINS ? b->level[pin] : 0);
+    return E_NONE;
+}
+
+/* the address of a transfer: the last cmd[0] bytes of cmd[1..4], most significant first */
+static u32 cmd_addr(const u8 *cmd, u32 *n)
+{
+    u32 a = 0, k = cmd && cmd[0] <= 4 ? cmd[0] : 0;
+    for (u32 i = 5 - k; i < 5; i++) a = a << 8 | cmd[i];
+    if (n) *n = k;
+    return a;
+}
+
+/* I2C: a memory-like slave; writes are stored at the address, reads return them */
+static u8 i2c_mem[65536];
+static auxboard i2c_board;
+static u32 i2c_write(const u8 *cmd, const u8 *d, u32 n)
+{
+    LOCKED(u32 a = cmd_addr(cmd, NULL); for (u32 i = 0; i < n; i++) i2c_mem[(a + i) & 0xFFFF] = d[i]);
+    return E_NONE;
+}
+static u32 i2c_read(const u8 *cmd, u8 *d, u32 n)
+{
+    LOCKED(u32 a = cmd_addr(cmd, NULL); for (u32 i = 0; i < n; i++) d[i] = i2c_mem[(a + i) & 0xFFFF]);
+    return E_NONE;
+}
+
+#define I2C_BOARD(P, PWMLEN) \
+    SDK P##_Connect(void) { u32 r = 0; LOCKED(read_settings(); r = absent ? E_NOT_FOUND : E_NONE); return r; } \
+    SDK P##_Disconnect(void) { return E_NONE; } \
+    SDK P##_Reset(void) { return E_NONE; } \
+    SDK P##_ConnectivityTest(u8 *v, u32 l, u32 r) { (void)r; memset(v, 0, l); return E_NONE; } \
+    SDK P##_InitI2CCommunication(void) { return E_NONE; } \
+    SDK P##_ReadI2CStatus(u8 *c, u8 *d, u32 l, u32 r) { (void)c; (void)l; (void)r; d[0] = 0; return E_NONE; } \
+    SDK P##_WriteI2CSettings(u8 *s, u32 l, u32 r) { (void)l; (void)r; LOCKED(memcpy(i2c_board.settings, s, 5)); return E_NONE; } \
+    SDK P##_WriteGPIOSetting(u8 *s, u32 l, u32 r) { (void)l; (void)r; return aux_gpio_setting(&i2c_board, s); } \
+    SDK P##_WriteI2CPWMSetting(u8 p, u8 *c, u32 l, u32 r) { (void)l; (void)r; return aux_pwm(&i2c_board, p, c, PWMLEN); } \
+    SDK P##_WriteI2CGPIO(u8 p, u8 *d, u32 l, u32 r) { (void)l; (void)r; return aux_write_gpio(&i2c_board, p, d); } \
+    SDK P##_ReadI2CGPIO(u8 p, u8 *d, u32 l, u32 r) { (void)l; (void)r; return aux_read_gpio(&i2c_board, p, d); } \
+    SDK P##_WriteRegisterAddress(u8 *c, u8 *d, u32 n, u32 r) { (void)r; return i2c_write(c, d, n); } \
+    SDK P##_ReadRegisterAddress(u8 *c, u8 *d, u32 n, u32 r) { (void)r; return i2c_read(c, d, n); } \
+    SDK P##_ReadInterrupt(u8 p, u8 *d, u32 l, u32 r) { (void)p; (void)l; (void)r; d[0] = 0; return E_NONE; }
+
+I2C_BOARD(I2C, 5)
+I2C_BOARD(I2C2, 4)
+
+/* UART: a loopback; what is written (address bytes, then data) is read back in order */
+#define RING 4096
+static u8 ring[RING];
+static u32 ring_head, ring_count;
+static auxboard uart_board;
+static u32 uart_write(const u8 *cmd, const u8 *d, u32 n)
+{
+    u32 na;
+    LOCKED(cmd_addr(cmd, &na);
+           for (u32 i = 0; i < na + n; i++) {
+               ring[(ring_head + ring_count) % RING] = i < na ? cmd[5 - na + i] : d[i - na];
+               if (ring_count < RING) ring_count++; else ring_head = (ring_head + 1) % RING;
+           });
+    return E_NONE;
+}
+static u32 uart_read(u8 *d, u32 n)
+{
+    u32 r = E_NONE;
+    LOCKED(for (u32 i = 0; i < n; i++) {
+               if (ring_count) { d[i] = ring[ring_head]; ring_head = (ring_head + 1) % RING; ring_count--; }
+               else { d[i] = 0; r = E_READING_SIZE; }
+           });
+    return r;
+}
+
+#define UART_BOARD(P, PWMLEN) \
+    SDK P##_Connect(void) { u32 r = 0; LOCKED(read_settings(); r = absent ? E_NOT_FOUND : E_NONE); return r; } \
+    SDK P##_Disconnect(void) { return E_NONE; } \
+    SDK P##_Reset(void) { return E_NONE; } \
+    SDK P##_ConnectivityTest(u8 *v, u32 l, u32 r) { (void)r; memset(v, 0, l); return E_NONE; } \
+    SDK P##_InitSCICommunication(void) { LOCKED(ring_head = ring_count = 0); return E_NONE; } \
+    SDK P##_ReadSCIStatus(u8 *c, u8 *d, u32 l, u32 r) { (void)c; (void)l; (void)r; d[0] = 0; return E_NONE; } \
+    SDK P##_WriteSCISettings(u8 *s, u32 l, u32 r) { (void)l; (void)r; LOCKED(memcpy(uart_board.settings, s, 7)); return E_NONE; } \
+    SDK P##_WriteGPIOSetting(u8 *s, u32 l, u32 r) { (void)l; (void)r; return aux_gpio_setting(&uart_board, s); } \
+    SDK P##_WriteSCIPWMSetting(u8 p, u8 *c, u32 l, u32 r) { (void)l; (void)r; return aux_pwm(&uart_board, p, c, PWMLEN); } \
+    SDK P##_WriteSCIGPIO(u8 p, u8 *d, u32 l, u32 r) { (void)l; (void)r; return aux_write_gpio(&uart_board, p, d); } \
+    SDK P##_ReadSCIGPIO(u8 p, u8 *d, u32 l, u32 r) { (void)l; (void)r; return aux_read_gpio(&uart_board, p, d); } \
+    SDK P##_WriteRegisterAddress(u8 *c, u8 *d, u32 n, u32 r) { (void)r; return uart_write(c, d, n); } \
+    SDK P##_ReadRegisterAddress(u8 *c, u8 *d, u32 n, u32 r) { (void)c; (void)r; return uart_read(d, n); } \
+    SDK P##_ReadInterrupt(u8 p, u8 *d, u32 l, u32 r) { (void)p; (void)l; (void)r; d[0] = 0; return E_NONE; }
+
+UART_BOARD(SCI, 5)
+UART_BOARD(SCI2, 4)
+UART_BOARD(SCI30P2, 4)
