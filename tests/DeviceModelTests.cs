@@ -45,6 +45,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ActStringsOfScriptsMatchTheActFlag()
+        {
+            var d = NewDevice();
+            d.GoUntil(100, "home", "fw");
+            Assert.Equal("83-00-00-64", Queued(d));        // ACT 0: ABS_POS reset (HOME)
+            d.ReleaseSW("MARK", "bw");
+            Assert.Equal("9A", Queued(d));                 // ACT 1: ABS_POS copied into MARK
+            Assert.Throws<FormatException>(() => d.ReleaseSW("nowhere", "fw"));
+        }
+
+        [Fact]
         public void SetupSavedLoadsIntoAnotherDeviceAndBadFileIsRefused()
         {
             var a = NewDevice();

@@ -52,7 +52,16 @@ namespace Tests
             Set("ShowBoardSelDiag", pick != null);
             var old = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             var g = new Gui();
-            g._ui = new Thread(() => GuiAssembly.EntryPoint.Invoke(null, null));
+            g._ui = new Thread(() =>
+            {
+                // Mono's WindowsFormsSynchronizationContext posts through one static control made
+                // on the first UI thread of the process; point it at this thread, which runs the
+                // program now (BackgroundWorker completions go through it).
+                var post = new Control();
+                post.CreateControl();
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", Any).SetValue(null, post);
+                GuiAssembly.EntryPoint.Invoke(null, null);
+            });
             g._ui.SetApartmentState(ApartmentState.STA);
             g._ui.IsBackground = true;
             g._ui.Start();
@@ -143,12 +152,24 @@ namespace Tests
             return text;
         }
 
+        /// <summary>Waits for the file dialog to show, types the path into it and presses its Open/Save button.</summary>
+        public static void ChooseFile(FileDialog dialog, string path)
+        {
+            Form form = (Form)Get(dialog, "form");
+            WaitUntil(() => form.Visible && form.IsHandleCreated, 10000);
+            form.Invoke((Action)(() =>
+            {
+                ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;
+                Call(Get(dialog, "openSaveButton"), "OnClick", EventArgs.Empty);
+            }));
+        }
+
         public void Dispose()
         {
             // a box or dialog left open by a failed step is closed first
             foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
-                if (f != Main && f.Visible && f.Modal && f.IsHandleCreated)
-                    f.BeginInvoke((Action)(() => f.DialogResult = DialogResult.Cancel));
+                if (f != Main && f.Visible && f.IsHandleCreated)
+                    f.BeginInvoke((Action)(() => { if (f.Modal) f.DialogResult = DialogResult.Cancel; else f.Close(); }));
             if (Main != null && !Main.IsDisposed && Main.IsHandleCreated)
                 Main.BeginInvoke((Action)(() => Main.Close()));
             _ui.Join(10000);

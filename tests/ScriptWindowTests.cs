@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using GUI;
+using xSpinFamily;
+using Xunit;
+
+namespace Tests
+{
+    public class ScriptWindowTests
+    {
+        /// <summary>The program connected to one chip, with the script window open and its engine built.</summary>
+        static Form Open(Gui g)
+        {
+            g.Click("connectToolStripButton");
+            Gui.WaitUntil(() => g.Ui(() => g.Get<RadioButton>("Dev0").Enabled));
+            g.Click("debugToolStripButton");
+            Form w = Gui.WaitForm(f => f is IPYScriptForm && f.Visible);
+            Gui.WaitUntil(() => w.Invoke((Func<bool>)(() => ((ToolStripButton)Gui.Get(w, "startToolStripBtn")).Enabled)).Equals(true), 60000);
+            return w;
+        }
+
+        static string Text(Form w, string box) { return (string)w.Invoke((Func<string>)(() => ((TextBox)Gui.Get(w, box)).Text)); }
+
+        static string Run(Gui g, Form w, string script, bool wait = true)
+        {
+            w.Invoke((Action)(() => ((TextBox)Gui.Get(w, "scriptTxtBox")).Text = script));
+            g.Click("startToolStripBtn", w);
+            if (wait) Gui.WaitUntil(() => Text(w, "exitStatusTxtBox") != "", 20000);
+            return Text(w, "exitStatusTxtBox");
+        }
+
+        [Fact]
+        public void ScriptMovesTheChipAndPrintsThePosition()
+        {
+            using (var g = Gui.Start(1, 0))
+            {
+                Form w = Open(g);
+                var chain = g.Get<xSpinFamilyChain>("_chain");
+                string status = Run(g, w,
+                    "d = chain[0]\n" +
+                    "d.ResetPos(); d.Move(1234, True); chain.Send(); chain.Receive()\n" +
+                    "for i in range(5):\n    d.NOP(); chain.Send(); chain.Receive()\n" +
+                    "d.GetParam('ABS_POS'); chain.Send(); chain.Receive()\n" +
+                    "print('pos', d['ABS_POS'].Value)\n");
+                Assert.DoesNotContain("Error", status);
+                Assert.Contains("pos 1234", Text(w, "logTxtBox"));
+                Gui.WaitUntil(() => chain.CommunicationThreadEnabled);          // polling restored
+                Assert.Equal(1234, StandIn.Read(chain[0], "ABS_POS"));
+
+                status = Run(g, w, "chain[0].Move(10, True)\nundefined_name\n");    // a script error
+                Assert.Contains("undefined_name", status);
+                Assert.True(g.Main.Visible);
+            }
+        }
+
+        [Fact]
+        public void StopAbortsAnEndlessScriptAndHaltsTheChips()
+        {
+            using (var g = Gui.Start(1, 0))
+            {
+                Form w = Open(g);
+                var chain = g.Get<xSpinFamilyChain>("_chain");
+                Run(g, w, "chain[0].Run(20000, True); chain.Send(); chain.Receive()\nwhile True:\n    pass\n", false);
+                System.Threading.Thread.Sleep(500);
+                g.Click("stopToolStripBtn", w);
+                Gui.Answer("Script execution", DialogResult.Yes);
+                Gui.WaitUntil(() => Text(w, "exitStatusTxtBox") == "Script execution aborted by user.", 10000);
+                int st = StandIn.Read(chain[0], "STATUS");
+                Assert.Equal(0x01, st & 0x61);                          // HiZ, stopped
+                Assert.Equal(0, StandIn.Read(chain[0], "SPEED"));
+            }
+        }
+
+        [Fact]
+        public void SavedScriptOpensBackUnchanged()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "dspin-script-" + Guid.NewGuid().ToString("N") + ".py");
+            string script = "# test script\r\nprint('héllo')\r\nchain[0].GetParam('MARK')";
+            using (var g = Gui.Start(1, 0))
+            {
+                Form w = Open(g);
+                w.Invoke((Action)(() => ((TextBox)Gui.Get(w, "scriptTxtBox")).Text = script));
+                g.Click("saveasFileMenuItem", w);
+                Gui.ChooseFile((FileDialog)Gui.Get(w, "saveScriptFileDialog"), file);
+                Gui.WaitUntil(() => File.Exists(file) && w.Text.Contains(Path.GetFileName(file)));
+                Assert.Equal(new byte[] { 0xFF, 0xFE }, new[] { File.ReadAllBytes(file)[0], File.ReadAllBytes(file)[1] });   // UTF-16
+                g.Click("newFileMenuItem", w);
+                g.Click("openFileMenuItem", w);
+                Gui.ChooseFile((FileDialog)Gui.Get(w, "openScriptFileDialog"), file);
+                Gui.WaitUntil(() => string.Join("|", (string[])w.Invoke((Func<string[]>)(() => ((TextBox)Gui.Get(w, "scriptTxtBox")).Lines)))
+                    == script.Replace("\r\n", "|"));
+            }
+            File.Delete(file);
+        }
+    }
+}
