@@ -46,8 +46,7 @@ namespace Tests
         /// <summary>Starts Main; with the selection dialog on, <paramref name="pick"/> clicks a board picture.</summary>
         public static Gui Start(int chips, int boardType = 0, string pick = null, bool showNextTime = true)
         {
-            Environment.SetEnvironmentVariable("BOARDSTUB_ABSENT", null);
-            Environment.SetEnvironmentVariable("BOARDSTUB_CHIPS", chips.ToString());
+            StandIn.Connect(chips, false).CloseConnection();     // the chips start from their reset state
             Set("BoardType", boardType);
             Set("ShowBoardSelDiag", pick != null);
             var old = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -141,7 +140,8 @@ namespace Tests
         /// <summary>Waits for a message box with this caption and answers it.</summary>
         public static string Answer(string caption, DialogResult answer)
         {
-            Form box = WaitForm(f => f.Text == caption && f.Visible);
+            Form box = WaitForm(f => f.Text == caption && f.Visible && f.IsHandleCreated);
+            Thread.Sleep(100);      // the box's modal loop has started, so the answer is not reset
             string text = null;
             box.Invoke((Action)(() =>
             {

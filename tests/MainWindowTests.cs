@@ -368,8 +368,7 @@ namespace Tests
                 Assert.Equal(2, n);
 
                 g.Click("aboutToolStripMenuItem");
-                Form about = Gui.WaitForm(f => f is AboutBox && f.Visible);
-                about.Invoke((Action)(() => about.DialogResult = DialogResult.OK));
+                Gui.Answer("About", DialogResult.OK);
 
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "dSPINEvalTool.chm")));
 

@@ -65,6 +65,16 @@ namespace GUI
             this._changedFromInside = false;
         }
 
+        /// <summary>
+        /// The parameter outlives the control, so it is unhooked here; otherwise its register
+        /// changes would still reach the disposed control from the communication thread.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            this.UnLinkPar();
+            base.Dispose(disposing);
+        }
+
         private void UnLinkPar()
         {
             if (this._par != null)
