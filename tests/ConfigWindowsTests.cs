@@ -11,13 +11,7 @@ namespace Tests
 {
     public class ConfigWindowsTests
     {
-        static Gui Connected(int chips)
-        {
-            var g = Gui.Start(chips, 0);
-            g.Click("connectToolStripButton");
-            Gui.WaitUntil(() => g.Ui(() => g.Get<RadioButton>("Dev" + (chips - 1)).Enabled));
-            return g;
-        }
+        static Gui Connected(int chips) { return MainWindowTests.Connected(chips); }
 
         static Form Window<T>(Gui g, string button) where T : Form
         {
@@ -48,7 +42,7 @@ namespace Tests
             });
         }
 
-        static xSpinFamilyDevice Dev(Gui g, int i) { return g.Get<xSpinFamilyChain>("_chain")[i]; }
+        static xSpinFamilyDevice Dev(Gui g, int i) { return MainWindowTests.Dev(g, i); }
 
         [Fact]
         public void RegisterMapValueTypedInTheGridReachesTheChip()

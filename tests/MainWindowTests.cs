@@ -14,7 +14,7 @@ namespace Tests
     public class MainWindowTests
     {
         /// <summary>Starts the program on the PCC009V2 and connects to a chain of the given length.</summary>
-        static Gui Connected(int chips)
+        internal static Gui Connected(int chips)
         {
             var g = Gui.Start(chips, 0);
             g.Click("connectToolStripButton");
@@ -22,7 +22,7 @@ namespace Tests
             return g;
         }
 
-        static xSpinFamilyDevice Dev(Gui g, int i) { return g.Get<xSpinFamilyChain>("_chain")[i]; }
+        internal static xSpinFamilyDevice Dev(Gui g, int i) { return g.Get<xSpinFamilyChain>("_chain")[i]; }
 
         static void SetNum(Gui g, string name, decimal v) { g.Ui(() => g.Get<NumericUpDown>(name).Value = v); }
 

@@ -12,11 +12,10 @@ namespace Tests
         /// <summary>The program connected to one chip, with the script window open and its engine built.</summary>
         static Form Open(Gui g)
         {
-            g.Click("connectToolStripButton");
-            Gui.WaitUntil(() => g.Ui(() => g.Get<RadioButton>("Dev0").Enabled));
             g.Click("debugToolStripButton");
             Form w = Gui.WaitForm(f => f is IPYScriptForm && f.Visible);
             Gui.WaitUntil(() => w.Invoke((Func<bool>)(() => ((ToolStripButton)Gui.Get(w, "startToolStripBtn")).Enabled)).Equals(true), 60000);
+            Gui.WaitUntil(() => g.Get<xSpinFamilyChain>("_chain").PendingBytesCount == 0);     // the connect's writes are out
             return w;
         }
 
@@ -33,7 +32,7 @@ namespace Tests
         [Fact]
         public void ScriptMovesTheChipAndPrintsThePosition()
         {
-            using (var g = Gui.Start(1, 0))
+            using (var g = MainWindowTests.Connected(1))
             {
                 Form w = Open(g);
                 var chain = g.Get<xSpinFamilyChain>("_chain");
@@ -57,7 +56,7 @@ namespace Tests
         [Fact]
         public void StopAbortsAnEndlessScriptAndHaltsTheChips()
         {
-            using (var g = Gui.Start(1, 0))
+            using (var g = MainWindowTests.Connected(1))
             {
                 Form w = Open(g);
                 var chain = g.Get<xSpinFamilyChain>("_chain");
@@ -77,7 +76,7 @@ namespace Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "dspin-script-" + Guid.NewGuid().ToString("N") + ".py");
             string script = "# test script\r\nprint('héllo')\r\nchain[0].GetParam('MARK')";
-            using (var g = Gui.Start(1, 0))
+            using (var g = MainWindowTests.Connected(1))
             {
                 Form w = Open(g);
                 w.Invoke((Action)(() => ((TextBox)Gui.Get(w, "scriptTxtBox")).Text = script));
