@@ -71,7 +71,7 @@ namespace Tests
         [Fact]
         public void SavedSetupOpensBackIntoTheFields()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dspin-" + Guid.NewGuid().ToString("N") + ".dsb");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 6) + ".dsb");
             using (var g = Gui.Start(1, 0))
             {
                 Form w = Open(g);

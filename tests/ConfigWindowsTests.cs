@@ -109,7 +109,7 @@ namespace Tests
         [Fact]
         public void SetupSavedInTheRegisterMapOpensInTheDeviceConfiguration()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dspin-" + Guid.NewGuid().ToString("N") + ".dsc");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 6) + ".dsc");
             using (var g = Connected(1))
             {
                 Form rm = Window<RegMapForm>(g, "regmapToolStripButton");

@@ -145,18 +145,19 @@ namespace Tests
             string text = null;
             box.Invoke((Action)(() =>
             {
-                // Mono's message box draws its text itself
+    
                 text = box.GetType().GetField("msgbox_text", Any) != null ? (string)Get(box, "msgbox_text") : "";
                 box.DialogResult = answer;
             }));
             return text;
         }
 
-        /// <summary>Waits for the file dialog to show, types the path into it and presses its Open/Save button.</summary>
+        /// <summary>Waits for the file dialog to show, types the path into it and presses its Open/Save button. Keep the
+        /// path short: a name wider than the box makes Mono scroll it and wait for an X event that Xvfb may never send.</summary>
         public static void ChooseFile(FileDialog dialog, string path)
         {
-            Form form = (Form)Get(dialog, "form");
-            WaitUntil(() => form.Visible && form.IsHandleCreated, 10000);
+            Form form = null;
+            WaitUntil(() => (form = (Form)Get(dialog, "form")) != null && form.Visible && form.IsHandleCreated, 10000);
             form.Invoke((Action)(() =>
             {
                 ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;

@@ -38,9 +38,9 @@ namespace Tests
                 var chain = g.Get<xSpinFamilyChain>("_chain");
                 string status = Run(g, w,
                     "d = chain[0]\n" +
-                    "d.ResetPos(); d.Move(1234, True); chain.Send(); chain.Receive()\n" +
-                    "for i in range(5):\n    d.NOP(); chain.Send(); chain.Receive()\n" +
-                    "d.GetParam('ABS_POS'); chain.Send(); chain.Receive()\n" +
+                    "d.ResetPos()\nd.Move(1234, True)\nchain.Send()\nchain.Receive()\n" +
+                    "for i in range(5):\n    d.NOP()\n    chain.Send()\n    chain.Receive()\n" +
+                    "d.GetParam('ABS_POS')\nchain.Send()\nchain.Receive()\n" +
                     "print('pos', d['ABS_POS'].Value)\n");
                 Assert.DoesNotContain("Error", status);
                 Assert.Contains("pos 1234", Text(w, "logTxtBox"));
@@ -74,7 +74,7 @@ namespace Tests
         [Fact]
         public void SavedScriptOpensBackUnchanged()
         {
-            string file = Path.Combine(Path.GetTempPath(), "dspin-script-" + Guid.NewGuid().ToString("N") + ".py");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 6) + ".py");
             string script = "# test script\r\nprint('héllo')\r\nchain[0].GetParam('MARK')";
             using (var g = MainWindowTests.Connected(1))
             {
