@@ -14,6 +14,11 @@ namespace GUI
         /// <param name="code">Code that we would like to call.</param>
         public static void UIThread(this Control control, System.Action code)
         {
+            // A control whose handle is not made yet (on a tab page not shown) is reached
+            // through its form, as .NET does; Mono would otherwise run the code on the caller's
+            // thread.
+            if (!control.IsHandleCreated && control.FindForm() != null && control.FindForm().IsHandleCreated)
+                control = control.FindForm();
             if (control.InvokeRequired)
             {
                 // BeginInvoke queues the code and returns at once, so the caller may continue
