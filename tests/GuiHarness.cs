@@ -26,6 +26,8 @@ namespace Tests
 
         public Form Main;
         Thread _ui;
+        /// <summary>Forms left by earlier runs (a window the program does not close on exit stays listed, its thread gone).</summary>
+        static System.Collections.Generic.HashSet<Form> _before = new System.Collections.Generic.HashSet<Form>();
 
         /// <summary>The program's settings object (GUI.Properties.Settings.Default).</summary>
         public static object Settings
@@ -49,7 +51,7 @@ namespace Tests
             StandIn.Connect(chips, false).CloseConnection();     // the chips start from their reset state
             Set("BoardType", boardType);
             Set("ShowBoardSelDiag", pick != null);
-            var old = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
+            _before = new System.Collections.Generic.HashSet<Form>(Application.OpenForms.Cast<Form>());
             var g = new Gui();
             g._ui = new Thread(() =>
             {
@@ -66,26 +68,28 @@ namespace Tests
             g._ui.Start();
             if (pick != null)
             {
-                Form dialog = WaitForm(f => f is GUI.BoardSelectionDialog && f.Visible && !old.Contains(f));
+                Form dialog = WaitForm(f => f is GUI.BoardSelectionDialog && f.Visible);
                 dialog.Invoke((Action)(() =>
                 {
                     ((CheckBox)Get(dialog, "showagainChkBox")).Checked = showNextTime;
                     Call(dialog, pick, null, EventArgs.Empty);
                 }));
             }
-            g.Main = WaitForm(f => f is GUI.MainForm && f.Visible && !old.Contains(f));
+            g.Main = WaitForm(f => f is GUI.MainForm && f.Visible);
             // MainFormLoad has run once the polling object exists and the UI thread is free again.
             WaitUntil(() => Get(g.Main, "_SysPolling") != null);
             g.Ui(() => { });
             return g;
         }
 
+        /// <summary>Waits for a form of the program once its window's thread is recorded: Mono shows a form and runs its
+        /// Load before that, and until then Invoke runs the code, and makes any window, on the calling thread.</summary>
         public static Form WaitForm(Func<Form, bool> match, int ms = 10000)
         {
             Form found = null;
             WaitUntil(() =>
             {
-                try { foreach (Form f in Application.OpenForms) if (match(f)) { found = f; return true; } }
+                try { foreach (Form f in Application.OpenForms) if (!_before.Contains(f) && f.InvokeRequired && match(f)) { found = f; return true; } }
                 catch (InvalidOperationException) { }
                 return false;
             }, ms);
@@ -129,12 +133,15 @@ namespace Tests
         public void Click(string name, Form on = null)
         {
             object c = Get(on ?? Main, name);
+            int done = 0;
             (on ?? Main).BeginInvoke((Action)(() =>
             {
                 if (c is ToolStripItem) ((ToolStripItem)c).PerformClick();
                 else Call(c, "OnClick", EventArgs.Empty);   // also on a tab page not shown
+                done = 1;
             }));
-            Thread.Sleep(50);
+            // the click's commands are queued before the test goes on, unless it opened a modal box
+            for (int t = 0; t < 25 && Volatile.Read(ref done) == 0; t++) Thread.Sleep(20);
         }
 
         /// <summary>Waits for a message box with this caption and answers it.</summary>
@@ -157,7 +164,7 @@ namespace Tests
         public static void ChooseFile(FileDialog dialog, string path)
         {
             Form form = null;
-            WaitUntil(() => (form = (Form)Get(dialog, "form")) != null && form.Visible && form.IsHandleCreated, 10000);
+            WaitUntil(() => (form = (Form)Get(dialog, "form")) != null && form.Visible && form.InvokeRequired, 10000);
             form.Invoke((Action)(() =>
             {
                 ((ComboBox)Get(dialog, "fileNameComboBox")).Text = path;
@@ -169,7 +176,7 @@ namespace Tests
         {
             // a box or dialog left open by a failed step is closed first
             foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
-                if (f != Main && f.Visible && f.IsHandleCreated)
+                if (f != Main && !_before.Contains(f) && f.Visible && f.IsHandleCreated)
                     f.BeginInvoke((Action)(() => { if (f.Modal) f.DialogResult = DialogResult.Cancel; else f.Close(); }));
             if (Main != null && !Main.IsDisposed && Main.IsHandleCreated)
                 Main.BeginInvoke((Action)(() => Main.Close()));

@@ -97,9 +97,10 @@ namespace Tests
             {
                 Environment.SetEnvironmentVariable("BOARDSTUB_ABSENT", "1");
                 g.Click("connectToolStripButton");
-                Assert.Contains("STEVAL-PCC009V2", Gui.Answer("Error", DialogResult.Retry));
+                Gui.WaitForm(f => f.Text == "Error" && f.Visible);                // the chips are set before Retry looks for the board again
                 Environment.SetEnvironmentVariable("BOARDSTUB_ABSENT", null);
                 Environment.SetEnvironmentVariable("BOARDSTUB_CHIPS", "0");
+                Assert.Contains("STEVAL-PCC009V2", Gui.Answer("Error", DialogResult.Retry));
                 Gui.Answer("No device found", DialogResult.Ignore);
                 Form chainDiag = Gui.WaitForm(f => f is ChainDefinitionDialog && f.Visible);
                 chainDiag.Invoke((Action)(() =>
@@ -261,7 +262,7 @@ namespace Tests
                 Dev(g, 0).Move(300, true);
                 Gui.WaitUntil(() => g.Ui(() => g.Get<NumericUpDown>("absposNum").Value) == 300);
                 Gui.WaitUntil(() => !g.Ui(() => g.Get<LedIndicator>("HiZLed").Value));
-                Assert.False(g.Ui(() => g.Get<LedIndicator>("BusyLed").Value));
+                Gui.WaitUntil(() => !g.Ui(() => g.Get<LedIndicator>("BusyLed").Value));
                 g.Ui(() => g.Get<CheckBox>("statusAutoRefreshChk").Checked = false);
                 g.Ui(() => g.Get<CheckBox>("absposAutoRefreshChk").Checked = false);
                 Assert.False(g.Get<DevicePolling>("_SysPolling").isPollingNeeded);

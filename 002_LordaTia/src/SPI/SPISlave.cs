@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 namespace LordaTia.SPI
 {
@@ -417,6 +418,9 @@ namespace LordaTia.SPI
 		/// <param name="b ">The bytes to send IN</param>
 		/// <param name="resLength ">The expected length of the response of the slave IN</param>
 		/// <returns>0</returns>
+		// Other threads queue packs while the polling thread takes and fills them; the queue is
+		// changed by one thread at a time.
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int AddTXPack(byte[] b, int resLength)
 		{
 			if (b == null) { throw new ArgumentNullException(); }
@@ -462,6 +466,7 @@ namespace LordaTia.SPI
 		/// <param name="num ">desired pack pending index IN</param>
 		/// <param name="remove ">if the pack should be removed from the queue IN</param>
 		/// <returns>-1 if the queue is empty, else returns pending pack counter</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		protected int GetReadyPack(out Pack p, int num, bool remove)
 		{
 			if (num <= 0)//invalid
@@ -510,6 +515,7 @@ namespace LordaTia.SPI
 		/// Removes a pending Pack from the queue 
 		/// </summary>
 		/// <returns>-1 if there's no packs pending</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int TrashPack()
 		{
 			if (_npacks == 0) { return -1; }
@@ -558,6 +564,7 @@ namespace LordaTia.SPI
 		/// </summary>
 		/// <param name="b ">the desired byte, or dummy byte if queue is empty. OUT</param>
 		/// <returns>1</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int GetTXByte(out byte b) 
 		{
 			b = _dummy;
@@ -585,6 +592,7 @@ namespace LordaTia.SPI
 		/// <param name="n ">desired bytes IN</param>
 		/// <param name="ba ">the asked byte, or the finished ones with _dummy bytes padded OUT</param>
 		/// <returns>n</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int GetTXByte(int n, out byte[] ba)
 		{
 			// A negative n throws at this allocation.
@@ -631,6 +639,7 @@ namespace LordaTia.SPI
 		/// </summary>
 		/// <param name="ba ">Bytes to add IN</param>
 		/// <returns>returns count of Ready Packs</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int AddRXByte(byte[] ba)
 		{ //we add the byte to pack with sequency count, ideal if we're in TX/RX mode
 
@@ -677,6 +686,7 @@ namespace LordaTia.SPI
 		/// </summary>
 		/// <param name="b ">Bytes to add IN</param>
 		/// <returns>returns count of Ready Packs</returns>
+		[MethodImpl(MethodImplOptions.Synchronized)]
 		public int AddRXByte(byte b)
 		{ //we add the byte to pack with sequency count, ideal if we're in TX/RX mode
 
