@@ -147,12 +147,12 @@ namespace Tests
         /// <summary>Waits for a message box with this caption and answers it.</summary>
         public static string Answer(string caption, DialogResult answer)
         {
-            Form box = WaitForm(f => f.Text == caption && f.Visible && f.IsHandleCreated);
+            Form box = WaitForm(f => f.Text == caption && f.Visible);
             Thread.Sleep(100);      // the box's modal loop has started, so the answer is not reset
             string text = null;
             box.Invoke((Action)(() =>
             {
-    
+                // Mono's message box draws its text itself
                 text = box.GetType().GetField("msgbox_text", Any) != null ? (string)Get(box, "msgbox_text") : "";
                 box.DialogResult = answer;
             }));

@@ -17,8 +17,9 @@ namespace GUI
             // A control whose handle is not made yet (on a tab page not shown) is reached
             // through its form, as .NET does; Mono would otherwise run the code on the caller's
             // thread.
-            if (!control.IsHandleCreated && control.FindForm() != null && control.FindForm().IsHandleCreated)
-                control = control.FindForm();
+            Form form = control.IsHandleCreated ? null : control.FindForm();
+            if (form != null && form.IsHandleCreated)
+                control = form;
             if (control.InvokeRequired)
             {
                 // BeginInvoke queues the code and returns at once, so the caller may continue
