@@ -72,6 +72,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ClosingTheWindowDuringAScriptHaltsTheChipsAndTheProgramGoesOn()
+        {
+            using (var g = MainWindowTests.Connected(1))
+            {
+                Form w = Open(g);
+                var chain = g.Get<xSpinFamilyChain>("_chain");
+                Run(g, w, "chain[0].Run(20000, True); chain.Send(); chain.Receive()\nwhile True:\n    pass\n", false);
+                System.Threading.Thread.Sleep(500);
+                w.BeginInvoke((Action)(() => w.Close()));
+                Gui.WaitUntil(() => chain.CommunicationThreadEnabled, 10000);   // the script ended, polling restored
+                Assert.True(g.Ui(() => g.Main.Visible && g.Get<Button>("moveBtn").Enabled));
+                Assert.Equal(0x01, StandIn.Read(chain[0], "STATUS") & 0x61);       // HiZ, stopped
+                Assert.Equal(0, StandIn.Read(chain[0], "SPEED"));
+            }
+        }
+
+        [Fact]
         public void SavedScriptOpensBackUnchanged()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 6) + ".py");

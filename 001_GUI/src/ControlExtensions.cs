@@ -16,11 +16,11 @@ namespace GUI
         {
             // A control whose handle is not made yet (on a tab page not shown) is reached
             // through its form, as .NET does; Mono would otherwise run the code on the caller's
-            // thread.
+            // thread. A control whose window is gone runs the code in place, as on .NET.
             Form form = control.IsHandleCreated ? null : control.FindForm();
             if (form != null && form.IsHandleCreated)
                 control = form;
-            if (control.InvokeRequired)
+            if (control.InvokeRequired && control.IsHandleCreated)
             {
                 // BeginInvoke queues the code and returns at once, so the caller may continue
                 // before it runs and never sees its exceptions.
