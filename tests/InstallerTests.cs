@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Configuration.Install;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -53,6 +54,31 @@ namespace Tests
             Commit(src, "missing.inf", "c.inf");
             Assert.False(File.Exists(Path.Combine(store, "c.inf")));
             Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void NoticeIsOnTheScreenWhileTheDriversAreCopied()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dspin-inst-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string pipe = Path.Combine(dir, "slow.inf");
+            System.Diagnostics.Process.Start("mkfifo", pipe).WaitForExit();   // the copy waits until the test writes it
+            Environment.SetEnvironmentVariable("SETUPAPI_DRIVER_STORE", Path.Combine(dir, "store"));
+            var commit = System.Threading.Tasks.Task.Run(() => Commit(dir, "slow.inf"));
+            var open = System.Threading.Tasks.Task.Run(() => new FileStream(pipe, FileMode.Open, FileAccess.Write));
+            Assert.True(open.Wait(10000), "the copy did not start");
+            Form notice = Gui.WaitForm(f => f is infoMessage && f.Visible);
+            Rectangle r = notice.Controls[0].RectangleToScreen(notice.Controls[0].ClientRectangle);
+            var colours = new System.Collections.Generic.HashSet<int>();
+            using (var shot = new Bitmap(r.Width, r.Height))
+            {
+                using (var gr = Graphics.FromImage(shot)) gr.CopyFromScreen(r.Location, Point.Empty, r.Size);
+                for (int x = 0; x < r.Width; x++) for (int y = 0; y < r.Height; y++) colours.Add(shot.GetPixel(x, y).ToArgb());
+            }
+            using (var w = open.Result) w.WriteByte((byte)'x');
+            commit.Wait();
+            Assert.True(colours.Count > 1, "the notice is blank");                     // its background and its text
+            Directory.Delete(dir, true);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace GUI
             info.Text = "Number of devices on the daisy chain:";
             devCountNum.Minimum = 1;
             devCountNum.Maximum = 8;
-            devCountNum.Location = new Point(220, 12);
+            devCountNum.Location = new Point(12, 51);
             devCountNum.Width = 50;
             okBtn.Text = "OK";
             okBtn.DialogResult = DialogResult.OK;
