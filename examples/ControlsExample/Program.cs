@@ -22,7 +22,7 @@ namespace ControlsExample
         [STAThread]
         static void Main()
         {
-            var form = new Form { Text = "Controls example", ClientSize = new Size(420, 200) };
+            var form = new Form { Text = "Controls example", ClientSize = new Size(620, 200) };
             var led = new LedIndicator { Location = new Point(10, 10), LEDColor = Color.Lime };
             var images = new ImageList();
             images.Images.Add(Solid(Color.Red));
@@ -33,7 +33,11 @@ namespace ControlsExample
                 OnImage = Solid(Color.Orange), OffImage = Solid(Color.Gray) };
             var knob = new Knob { Location = new Point(220, 10), Size = new Size(120, 120) };
             var curves = new SelectCurvesForm { Location = new Point(10, 140), Size = new Size(200, 40), BorderStyle = BorderStyle.FixedSingle };
-            form.Controls.AddRange(new Control[] { led, ledEnum, lamp, knob, curves });
+            var plot = new PlotterGraphPaneEx { Location = new Point(350, 10), Size = new Size(260, 180), XD1 = 49 };
+            var sine = new DataSource { Name = "sine", GraphColor = Color.Blue };
+            sine.SetDisplayRangeY(-1.2f, 1.2f);
+            plot.Sources.Add(sine);
+            form.Controls.AddRange(new Control[] { led, ledEnum, lamp, knob, curves, plot });
 
             int tick = 0;
             var timer = new Timer { Interval = 500 };
@@ -44,6 +48,10 @@ namespace ControlsExample
                 ledEnum.Value = tick % 3;
                 lamp.Value = !lamp.Value;
                 knob.Value = (tick * 10) % 100;
+                var samples = new cPoint[50];
+                for (int i = 0; i < samples.Length; i++) { samples[i].x = i; samples[i].y = (float)Math.Sin((i + tick) / 5.0); }
+                sine.Samples = samples;
+                plot.Invalidate();
             };
             timer.Start();
             Application.Run(form);
