@@ -92,6 +92,7 @@ namespace Tests
                 g.Click("DEFAllToolStripButton", rm);
                 Gui.WaitUntil(() => StandIn.Read(Dev(g, 1), "OCD_TH") == 0x08);
 
+                Gui.WaitUntil(() => g.Get<xSpinFamilyChain>("_chain").PendingBytesCount == 0);   // the read above may have ended on the DEF write; its own answer is in
                 Dev(g, 1)["OCD_TH"].Value = 0x05;                                  // local value, written by WR all
                 g.Click("WRAllToolStripButton", rm);
                 Gui.WaitUntil(() => StandIn.Read(Dev(g, 1), "OCD_TH") == 0x05);
