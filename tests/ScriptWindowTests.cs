@@ -29,6 +29,15 @@ namespace Tests
             return Text(w, "exitStatusTxtBox");
         }
 
+        /// <summary>Opens the script window and starts a script that runs chip 0 and then loops for ever.</summary>
+        static Form RunEndless(Gui g)
+        {
+            Form w = Open(g);
+            Run(g, w, "chain[0].Run(20000, True); chain.Send(); chain.Receive()\nwhile True:\n    pass\n", false);
+            System.Threading.Thread.Sleep(500);
+            return w;
+        }
+
         [Fact]
         public void ScriptMovesTheChipAndPrintsThePosition()
         {
@@ -58,10 +67,8 @@ namespace Tests
         {
             using (var g = MainWindowTests.Connected(1))
             {
-                Form w = Open(g);
+                Form w = RunEndless(g);
                 var chain = g.Get<xSpinFamilyChain>("_chain");
-                Run(g, w, "chain[0].Run(20000, True); chain.Send(); chain.Receive()\nwhile True:\n    pass\n", false);
-                System.Threading.Thread.Sleep(500);
                 g.Click("stopToolStripBtn", w);
                 Gui.Answer("Script execution", DialogResult.Yes);
                 Gui.WaitUntil(() => Text(w, "exitStatusTxtBox") == "Script execution aborted by user.", 10000);
@@ -76,10 +83,8 @@ namespace Tests
         {
             using (var g = MainWindowTests.Connected(1))
             {
-                Form w = Open(g);
+                Form w = RunEndless(g);
                 var chain = g.Get<xSpinFamilyChain>("_chain");
-                Run(g, w, "chain[0].Run(20000, True); chain.Send(); chain.Receive()\nwhile True:\n    pass\n", false);
-                System.Threading.Thread.Sleep(500);
                 w.BeginInvoke((Action)(() => w.Close()));
                 Gui.WaitUntil(() => chain.CommunicationThreadEnabled, 10000);   // the script ended, polling restored
                 Assert.True(g.Ui(() => g.Main.Visible && g.Get<Button>("moveBtn").Enabled));
