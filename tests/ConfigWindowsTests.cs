@@ -50,7 +50,16 @@ namespace Tests
             using (var g = Connected(1))
             {
                 Form rm = Window<RegMapForm>(g, "regmapToolStripButton");
-                On(rm, () => { Row(rm, 0x05)["AWR"] = true; Row(rm, 0x05)["Hex"] = 0x1AB; });    // ACC, auto-write on
+                var grid = (DataGridView)Gui.Get(rm, "RegMapDataGridView");
+                On(rm, () =>
+                {
+                    Row(rm, 0x05)["AWR"] = true;                                                 // ACC, auto-write on
+                    foreach (DataGridViewRow r in grid.Rows)
+                        if ((byte)r.Cells["Addr"].Value == 0x05) grid.CurrentCell = r.Cells["Hex"];
+                    grid.BeginEdit(false);
+                    grid.EditingControl.Text = "1AB";                                            // typed as hex
+                    grid.EndEdit();
+                });
                 Gui.WaitUntil(() => StandIn.Read(Dev(g, 0), "ACC") == 0x1AB);
                 On(rm, () => Row(rm, 0x07)["Hex"] = 0x1FFF);                                     // MAX_SPEED: clamped to 0x3FF
                 Assert.Equal(0x3FF, Dev(g, 0)["MAX_SPEED"].Value);
@@ -59,7 +68,6 @@ namespace Tests
                 Gui.WaitUntil(() => StandIn.Read(Dev(g, 0), "MAX_SPEED") == 0x3FF);
 
                 // the grid's own validation: hex digits only
-                var grid = (DataGridView)Gui.Get(rm, "RegMapDataGridView");
                 Func<string, bool> refused = text => (bool)rm.Invoke((Func<bool>)(() =>
                 {
                     int row = 0, col = grid.Columns["Hex"].Index;

@@ -249,6 +249,7 @@ namespace GUI
             // Hex
             // 
             this.Hex.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.Hex.CellTemplate = new HexCell();
             this.Hex.DataPropertyName = "Hex";
             dataGridViewCellStyle3.Format = "X";
             dataGridViewCellStyle3.NullValue = null;

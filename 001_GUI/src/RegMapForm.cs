@@ -464,6 +464,20 @@ namespace GUI
             }
         }
 
+        // Mono's DataGridView never raises CellParsing: it converts the committed text with the
+        // Int32 converter in the cell's ParseFormattedValue. A Hex cell hands its text to the
+        // CellParsing handler there first. On .NET the grid raises CellParsing itself before
+        // this, so the text is parsed by the same rule either way.
+        private class HexCell : DataGridViewTextBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, System.ComponentModel.TypeConverter formattedValueTypeConverter, System.ComponentModel.TypeConverter valueTypeConverter)
+            {
+                var e = new DataGridViewCellParsingEventArgs(RowIndex, ColumnIndex, formattedValue, ValueType, cellStyle);
+                ((RegMapForm)DataGridView.FindForm()).RegMapDataGridView_CellParsing(DataGridView, e);
+                return e.ParsingApplied ? e.Value : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+            }
+        }
+
         private void RegMapDataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             if ((e != null) && (e.RowIndex >= 0))
