@@ -30,15 +30,21 @@ namespace Tests
 
         static DataRow Row(Form rm, int addr) { return ((DataTable)Gui.Get(rm, "_RegMapDS")).Rows.Find((byte)addr); }
 
+        /// <summary>The grid's row of a register.</summary>
+        static DataGridViewRow GridRow(DataGridView grid, int addr)
+        {
+            foreach (DataGridViewRow r in grid.Rows)
+                if ((byte)r.Cells["Addr"].Value == addr) return r;
+            return null;
+        }
+
         /// <summary>Clicks the grid's WR, RD or DEF button of a register's row.</summary>
         static void GridButton(Form rm, string column, int addr)
         {
             On(rm, () =>
             {
                 var grid = (DataGridView)Gui.Get(rm, "RegMapDataGridView");
-                foreach (DataGridViewRow r in grid.Rows)
-                    if ((byte)r.Cells["Addr"].Value == addr)
-                        Gui.Call(rm, "RegMapDataGridView_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, r.Index));
+                Gui.Call(rm, "RegMapDataGridView_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, GridRow(grid, addr).Index));
             });
         }
 
@@ -54,8 +60,7 @@ namespace Tests
                 On(rm, () =>
                 {
                     Row(rm, 0x05)["AWR"] = true;                                                 // ACC, auto-write on
-                    foreach (DataGridViewRow r in grid.Rows)
-                        if ((byte)r.Cells["Addr"].Value == 0x05) grid.CurrentCell = r.Cells["Hex"];
+                    grid.CurrentCell = GridRow(grid, 0x05).Cells["Hex"];
                     grid.BeginEdit(false);
                     grid.EditingControl.Text = "1AB";                                            // typed as hex
                     grid.EndEdit();
