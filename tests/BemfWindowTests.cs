@@ -35,7 +35,7 @@ namespace Tests
                 Motor(w);
                 w.Invoke((Action)(() => ((Button)Gui.Get(w, "CalcBtn")).PerformClick()));
                 double Ir = Math.Sqrt(2) * 1.0, L = 0.003, R = 2, K = 0.05, Vs = 24, wb = R / L / 2 / Math.PI;
-                Assert.Equal(Victorinox.PercentToRegister(0.5 * R / Vs, 8), (int)Num(w, "KvalHoldNum"));
+                Assert.Equal(Victorinox.PercentToRegister(Math.Sqrt(2) * 0.5 * R / Vs, 8), (int)Num(w, "KvalHoldNum"));   // r.m.s. to peak, as the others
                 Assert.Equal(Victorinox.PercentToRegister(Ir * R / Vs, 8), (int)Num(w, "KvalAccNum"));
                 Assert.Equal(Victorinox.SlopeToRegister(K / (4 * Vs)), (int)Num(w, "StSlpNum"));
                 Assert.Equal(Victorinox.SlopeToRegister((2 * Math.PI * Ir * L + K) / (4 * Vs)), (int)Num(w, "FnSlpAccNum"));

@@ -71,6 +71,47 @@ namespace Tests
         }
 
         [Fact]
+        public void BoardVersionAdcAndPwmPin()
+        {
+            var chain = StandIn.Connect(1, false);
+            try
+            {
+                var board = (BELVITORBoardSPI)chain.Board;
+                byte[] ver;
+                Assert.Equal(0, board.ReadFWVersion(out ver));
+                Assert.Equal(new byte[] { 1, 0, 1, 0 }, ver);                // filled by the board
+                byte[] adc;
+                Assert.Equal(0, board.ReadADCData(0, 30, out adc));           // more than 20 bytes
+                Assert.Equal(30, adc.Length);
+                chain.PWMFrequency = 1000;
+                chain.PWMDutyCycle = 40;
+                Assert.Equal(1000, board[3].PWMFrequency);                     // the PWM pin, not FLAG
+                Assert.Equal(40, board[3].PWMDutyCycle);
+                Assert.NotEqual(1000, board[2].PWMFrequency);
+            }
+            finally { chain.CloseConnection(); }
+        }
+
+        [Fact]
+        public void PollingThreadReportsItsStopAndItsError()
+        {
+            var chain = StandIn.Connect(1);
+            try
+            {
+                object stopped = null, failed = null;
+                chain.CommunicationThreadStopped += (s, e) => stopped = s;
+                chain.CommunicationThreadError += (s, e) => failed = s;
+                chain.StopPolling();
+                Assert.Same(chain, stopped);
+                chain.StartPolling();
+                ((BELVITORBoardSPI)chain.Board).ClockSpeed = BRPrescaler.BR_2MHz;   // the board needs a new init
+                chain[0].NOP();
+                Gui.WaitUntil(() => failed == chain);                              // the failed send ends the thread
+            }
+            finally { chain.StopPolling(); chain.CloseConnection(); }
+        }
+
+        [Fact]
         public void SetParamReachesTheRightChipAndReadsBack()
         {
             var chain = StandIn.Connect(3);

@@ -164,6 +164,20 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckBoxShowsItsParameterAndAWindowWithoutChainCloses()
+        {
+            var dev = new L6472(0, "d");
+            dev["STEP_MODE"]["SYNC_EN"].Value = 1;
+            var box = new ParameterCheckBox { ActiveHigh = true, Parameter = dev["STEP_MODE"]["SYNC_EN"] };
+            Assert.True(box.Checked);                                                 // shown at once, not at the next change
+
+            var cfg = new DevCfgForm(null, 0);
+            cfg.Show();
+            cfg.Close();                                                              // nothing was hooked
+            Assert.True(cfg.IsDisposed);
+        }
+
+        [Fact]
         public void DeviceConfigurationWritesValuesEnteredInTheirUnits()
         {
             using (var g = Connected(1))

@@ -34,6 +34,24 @@ namespace Tests
             Color on = Center(led);
             Assert.True(on.G > on.R + 100 && on.G > on.B + 100, "green when on: " + on);
             Assert.True(on.G > off.G + 40, "brighter on than off");
+
+            var padded = new LedIndicator { Size = new Size(96, 32), Padding = new Padding(64, 0, 0, 0), LEDColor = Color.FromArgb(0, 200, 0), Value = true };
+            Color left = Paint(padded).GetPixel(16, 16), right = Paint(padded).GetPixel(80, 16);
+            Assert.True(right.G > right.R + 100 && !(left.G > left.R + 100), "drawn right of the left padding: " + left + " " + right);
+        }
+
+        [Fact]
+        public void PaintingLeavesTheCallersGraphicsUsable()
+        {
+            foreach (Control c in new Control[] { new LedIndicator { Size = new Size(32, 32) }, new Knob { Size = new Size(120, 120) } })
+                using (var bmp = new Bitmap(c.Width, c.Height))
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    c.GetType().GetMethod("OnPaint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(c, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, c.Width, c.Height)) });
+                    g.FillRectangle(Brushes.Red, 0, 0, 1, 1);                   // the framework paints on after the control
+                    Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+                }
         }
 
         [Fact]

@@ -84,6 +84,21 @@ namespace Tests
             Assert.Equal(0x3FFFFF, d["ABS_POS"].Value);
             Assert.Equal("-1 Step", pos.ToString("U", CultureInfo.InvariantCulture));
             Assert.False(pos.Parse("xyz"));
+
+            var mode = d["STEP_MODE"]["STEP_MODE"];
+            mode.Value = 1;
+            Assert.True(mode.Parse(mode.ToString(0)));                     // "Full-step" reads back
+            Assert.Equal(0, mode.Value);
+            Assert.True(mode.Parse("full"));
+
+            var slope = new L6470(0, "a")["ST_SLP"];
+            slope.Value = 25;
+            string text = slope["ST_SLP"].ToString("U", CultureInfo.InvariantCulture);
+            slope.Value = 0;
+            Assert.True(slope["ST_SLP"].Parse(text), text);               // a shown slope reads back
+            Assert.Equal(25, slope.Value);
+
+            Assert.Equal("", new xSpinRegister(0x30, 1, 255, 0, "X", "no fields", true, true, true).RegValueStr());
         }
 
         [Fact]
@@ -92,6 +107,13 @@ namespace Tests
             Assert.True(new L6470(0, "a").CheckRegisterListIntegrity());
             Assert.True(new L6472(0, "b").CheckRegisterListIntegrity());
             Assert.True(new L6480(0, "c").CheckRegisterListIntegrity());
+            var th = new L6480(0, "c")["STALL_TH"];
+            Assert.Equal(th.Value, th["STALL_TH"].Value);                   // the default fits its five-bit field
+
+            var bare = new xSpinFamilyDevice(0, "bare", null);             // registers come later
+            bare.DrivingMode = DrivingMode.CM;
+            bare.AddRegisters(new[] { new xSpinRegister(0x30, 1, 255, 0, "X", "x", true, true, true) });
+            Assert.Equal(DrivingMode.CM, bare["X"].DrivingMode);
         }
     }
 }

@@ -56,6 +56,13 @@ namespace Tests
                 Assert.Equal(16, Gui.Setting("SPIBaudRate"));
                 Assert.Equal(1, Gui.Setting("BoardType"));
                 Assert.IsType<BELVITORBoardSPI>(g.Get<xSpinFamilyChain>("_chain").Board);   // the new board counts from the next start
+
+                Gui.Set("PollingTime", 1234);                                  // a period the list does not have
+                g.Click("optionsToolStripMenuItem");
+                opt = Gui.WaitForm(f => f is optionsForm && f.Visible);
+                g.Click("okBtn", opt);
+                Gui.WaitUntil(() => !opt.Visible);
+                Assert.Equal(1234, Gui.Setting("PollingTime"));
             }
             Gui.Set("SPIBaudRate", 8);
             Gui.Set("PollingTime", 1000);
@@ -333,6 +340,15 @@ namespace Tests
                 Assert.Contains("Bad file format", Gui.Answer("Device 1: Error", DialogResult.OK));
                 Dev(g, 1)["ACC"].Value = 0x55;
                 Gui.WaitUntil(() => Chip(g, 1, "ACC") == 0x123);
+
+                // one device's setup opened while the chip is polled: read-only registers are not written
+                string other = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N").Substring(0, 6) + ".dsc");
+                Dev(g, 0).SaveDeviceSetup(other);
+                g.Main.BeginInvoke((Action)(() => Gui.Call(g.Main, "LoadMainFormSetup")));
+                Gui.ChooseFile(g.Get<FileDialog>("MFopenFileDialog"), other);
+                Gui.Answer("Device #0 configuration updated.", DialogResult.OK);
+                Assert.Equal(0, Chip(g, 0, "STATUS") & 0x80);
+                File.Delete(other);
             }
             Directory.Delete(dir, true);
         }

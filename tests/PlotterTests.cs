@@ -17,6 +17,13 @@ namespace Tests
             return ds;
         }
 
+        [Fact]
+        public void GridStepIsThePlaceOfTheLeadingDigit()
+        {
+            Assert.Equal(100f, Utilities.MostSignificantDigit(350));
+            Assert.Equal(100f, Utilities.MostSignificantDigit(100));           // an exact power of ten
+        }
+
         static Bitmap Paint(PlotterGraphPaneEx pane)
         {
             var bmp = new Bitmap(pane.Width, pane.Height);

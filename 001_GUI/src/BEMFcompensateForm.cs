@@ -73,7 +73,7 @@ namespace GUI
             if (_chain.Initializated)
             {
                 InitDeviceComboBox();
-                if (_chain.CommunicationThreadEnabled) EnableControls(true);
+                EnableControls(_chain.CommunicationThreadEnabled);
             }
             else EnableControls(false);
         }
@@ -338,7 +338,7 @@ namespace GUI
             double Ia = SQRT2 * (double)IpkAccNum.Value;
             double Id = SQRT2 * (double)IpkDecNum.Value;
             double Ir = SQRT2 * (double)IpkRunNum.Value;
-            double Ih = (double)IpkHoldNum.Value;
+            double Ih = SQRT2 * (double)IpkHoldNum.Value;
 
             /* Valori del Vsupply in V e di K in V/Hz */
             double Vsupply = (double)VSNum.Value;
@@ -642,10 +642,20 @@ namespace GUI
             {
                 if ((output = BEMFsaveFileDialog.OpenFile()) != null)
                 {
-                    // The schema is written so that reading the file back types Value as Double.
-                    outputTable.WriteXml(output, XmlWriteMode.WriteSchema);
-                    output.Close();
-                    output.Dispose();
+                    try
+                    {
+                        // The schema is written so that reading the file back types Value as Double.
+                        outputTable.WriteXml(output, XmlWriteMode.WriteSchema);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Save configuration error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    finally
+                    {
+                        output.Close();
+                        output.Dispose();
+                    }
                 }
             }
         }

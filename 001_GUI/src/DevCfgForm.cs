@@ -23,7 +23,7 @@ namespace GUI
             /// <summary>
             /// Multiplier table indexed by the PWM_DEC field value, 0 to 7.
             /// </summary>
-            private static readonly double[] PWM_DEC_TABLE = { 0.625, 0.75, 0.857, 1, 1.25, 1.5, 1.75, 2 };
+            private static readonly double[] PWM_DEC_TABLE = { 0.625, 0.75, 0.875, 1, 1.25, 1.5, 1.75, 2 };
             public decimal oscfreq;
             public int pwm_int;
             public int pwm_dec;
@@ -436,10 +436,11 @@ namespace GUI
         private void RefreshFreqList()
         {//RefreshFreqList
             // Suppresses the PWM handler while the list is rebuilt, because clearing and re-adding
-            // items changes the selection.
+            // items changes the selection. A freeze held by the caller is kept.
+            bool freeze = _Freeze;
             _Freeze = true;
             // With no clock frequency selected the list is left as it is.
-            if (clockfreqComboBox.SelectedItem == null) return;
+            if (clockfreqComboBox.SelectedItem == null) { _Freeze = freeze; return; }
             string selfreqstr = clockfreqComboBox.SelectedItem.ToString();
             pwmfreqComboBox.Items.Clear();
 
@@ -474,7 +475,7 @@ namespace GUI
                     pwmfreqComboBox.SelectedItem = f;
                 }
             }
-            _Freeze = false;
+            _Freeze = freeze;
         }//RefreshFreqList
 
 
@@ -507,7 +508,8 @@ namespace GUI
             FormClosingEventArgs e)
         {//DevCfgForm_FormClosing
             // Unhooks from every device in the chain, not just the shown one, then from the chain
-            // itself.
+            // itself. With no chain nothing was hooked.
+            if (_chain == null) return;
             UnLinkDeviceEvents();
             UnLinkChainEvents();
         }//DevCfgForm_FormClosing
@@ -1435,9 +1437,19 @@ namespace GUI
                 // OpenFile creates or overwrites the file chosen in the dialog.
                 if ((CfgFileStream = DCFsaveFileDialog.OpenFile()) != null)
                 {
-                    d.SaveDeviceSetup(CfgFileStream);
-                    CfgFileStream.Close();
-                    CfgFileStream.Dispose();
+                    try
+                    {
+                        d.SaveDeviceSetup(CfgFileStream);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Save configuration error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    finally
+                    {
+                        CfgFileStream.Close();
+                        CfgFileStream.Dispose();
+                    }
                 }
             }//Ok
         }//SaveDevCfgFormSetup

@@ -462,9 +462,14 @@ namespace GUI
         // This event handler is called when the background thread finishes.
         private void IronPythonEngineDone(object sender, RunWorkerCompletedEventArgs e)
         {
-            // On an engine build error nothing is reported and the cursor stays as AppStarting;
-            // the start controls stay disabled because chain events are never linked.
-            if (e.Error == null)
+            // On an engine build error the error is shown in the log; the start controls stay
+            // disabled because chain events are never linked.
+            if (e.Error != null)
+            {
+                this.Cursor = Cursors.Default;
+                logTxtBox.AppendText(e.Error.Message);
+            }
+            else
             {
                 this.UIThread(() =>
                 {
@@ -768,11 +773,19 @@ namespace GUI
             finally
             {
                 // finish script execution
-                this.UIThread(() =>
+                try
                 {
-                    exitStatusTxtBox.Text = returnMessage;
-                    RestoreAfterExecution();
-                });
+                    this.UIThread(() =>
+                    {
+                        exitStatusTxtBox.Text = returnMessage;
+                        RestoreAfterExecution();
+                    });
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window closed meanwhile: only the chain polling is restarted.
+                    _chain.StartPolling();
+                }
             }
         }
         
@@ -916,8 +929,8 @@ namespace GUI
                 TotalCharRead += line.Length;
                 if (TotalCharRead > maxBuf)
                 {
-                    // This throw skips sr.Close, so the reader is not closed on this path;
                     // LoadFile turns the exception into a message box.
+                    sr.Close();
                     throw new ApplicationException("The file is too big to be loaded.");
                 }
                 strBuf.Add(line);
@@ -935,14 +948,15 @@ namespace GUI
             {
                 // Writes UTF-16 with a byte-order mark and overwrites any existing file;
                 // StreamReader on load detects the mark.
-                outfile = new StreamWriter(file, false, System.Text.Encoding.Unicode);
-                foreach (string line in scriptTxtBox.Lines)
+                // The writer is closed even when WriteLine throws.
+                using (outfile = new StreamWriter(file, false, System.Text.Encoding.Unicode))
                 {
-                    outfile.WriteLine(line);
+                    foreach (string line in scriptTxtBox.Lines)
+                    {
+                        outfile.WriteLine(line);
+                    }
+                    outfile.Close();
                 }
-                // If WriteLine throws, Close is skipped and the writer is not closed before the
-                // error is reported.
-                outfile.Close();
             }
             catch (Exception e)
             {

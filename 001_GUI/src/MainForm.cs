@@ -1202,11 +1202,12 @@ namespace GUI
                                                             MessageBoxButtons.OKCancel, MessageBoxIcon.Error);
                             switch (res)
                             {
-                                // OK moves on to the next device; Cancel leaves at once, skipping
-                                // the remaining devices.
+                                // OK moves on to the next device; Cancel restarts the polling and
+                                // leaves at once, skipping the remaining devices.
                                 case DialogResult.OK:
                                     break;
                                 case DialogResult.Cancel:
+                                    _chain.StartPolling();
                                     return;
                             }
                         }
@@ -1247,6 +1248,7 @@ namespace GUI
                                 case DialogResult.OK:
                                     continue;
                                 case DialogResult.Cancel:
+                                    _chain.StartPolling();
                                     return;
                             }
                         }
@@ -1277,9 +1279,19 @@ namespace GUI
             {
                 if ((st = MFsaveFileDialog.OpenFile()) != null)
                 {
-                    dev.SaveDeviceSetup(st);
-                    st.Close();
-                    st.Dispose();
+                    try
+                    {
+                        dev.SaveDeviceSetup(st);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Save configuration error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    finally
+                    {
+                        st.Close();
+                        st.Dispose();
+                    }
                 }
             }
         }
@@ -1307,7 +1319,8 @@ namespace GUI
                             foreach (xSpinRegister reg in dev.RegisterMap)
                             {
                                 dev = _chain[SelectedDevice];
-                                dev.SetParam(reg.Address, reg.Value);
+                                if ((!reg.Reserved) && (!reg.ReadOnly))
+                                    dev.SetParam(reg.Address, reg.Value);
                             }
                         }
 

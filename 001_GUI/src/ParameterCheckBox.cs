@@ -35,6 +35,7 @@ namespace GUI
                     this.UnLinkPar();
                     this._par = value;
                     this.LinkPar();
+                    if (this._par != null) this.UpdateCheckStatus();
                 }
             }
         }
@@ -85,7 +86,7 @@ namespace GUI
 
         protected override void OnCheckedChanged(EventArgs e)
         {
-            if (!_changedFromInside)
+            if (!_changedFromInside && this._par != null)
             {
                 // This writes only 0 or 1, even when the register held a larger positive value.
                 this._par.Value = (this.Checked == ActiveHigh) ? 1 : 0;

@@ -931,6 +931,7 @@ namespace GUI
 			this.openFileDiag.DefaultExt = "dsc";
 			this.openFileDiag.Filter = "dSpin configuration files (*.dsc)|*.dsc|All files|*.*";
 			this.openFileDiag.InitialDirectory = ".";
+			this.openFileDiag.RestoreDirectory = true;
 			// 
 			// saveFileDiag
 			// 
@@ -939,6 +940,7 @@ namespace GUI
 			this.saveFileDiag.Filter = "dSpin configuration files (*.dsc)|*.dsc|All files|*.*";
 			this.saveFileDiag.InitialDirectory = ".";
 			this.saveFileDiag.OverwritePrompt = false;
+			this.saveFileDiag.RestoreDirectory = true;
 			// 
 			// SaveLoadAllDialog
 			// 

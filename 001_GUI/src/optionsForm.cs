@@ -101,7 +101,9 @@ namespace GUI
             if (this.DialogResult == DialogResult.OK)
             {
                 //Save options settings
-                Properties.Settings.Default.PollingTime = PollingTimeList[pollingTimeComboBox.SelectedIndex];
+                // A list left unselected keeps the saved value.
+                if (pollingTimeComboBox.SelectedIndex >= 0)
+                    Properties.Settings.Default.PollingTime = PollingTimeList[pollingTimeComboBox.SelectedIndex];
                 Properties.Settings.Default.PollingSTATUS = STATUSChkBox.Checked;
                 Properties.Settings.Default.PollingBUSY = BUSYChkBox.Checked;
                 Properties.Settings.Default.PollingFLAG = FLAGChkBox.Checked;
@@ -109,7 +111,8 @@ namespace GUI
                 Properties.Settings.Default.PollingSPEED = SPEEDChkBox.Checked;
                 // The prescaler is stored as its integer enum value, which Load casts back for the
                 // comparison.
-                Properties.Settings.Default.SPIBaudRate = (int) SPIprescalerList[SPIFreqComboBox.SelectedIndex];
+                if (SPIFreqComboBox.SelectedIndex >= 0)
+                    Properties.Settings.Default.SPIBaudRate = (int) SPIprescalerList[SPIFreqComboBox.SelectedIndex];
 
                 //Board type
                 int iboard = boardTypeSelComboBox.SelectedIndex;

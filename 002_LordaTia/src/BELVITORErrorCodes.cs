@@ -196,6 +196,9 @@ namespace LordaTia
                 case ERROR_INVALID_DEV_HANDLE:
                     return "Invalid device handle";
 
+                case ERROR_NOT_ENUMERATED:
+                    return "Device not enumerated";
+
                 default:
 					return "Generic error";
             }

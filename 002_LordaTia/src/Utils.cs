@@ -102,11 +102,10 @@ namespace LordaTia
 			// first. For example "1A2B3" gives 0xB3, 0xA2, 0x01.
 			for (int i = 0; i < nbyte; i++) 
 			{
-				// Once the string is used up, Substring returns an empty string, which fails to
-				// parse. An nbyte larger than the digit count therefore throws.
+				// Once the string is used up, the remaining bytes are 0.
 				int it=s.Length<=2?0:(s.Length-2);
 
-				string temp=s.Substring(it);
+				string temp=s.Length==0?"0":s.Substring(it);
 				if (!byte.TryParse(temp, NumberStyles.HexNumber, CultureInfo.InvariantCulture,out bResult[i]))
 					throw new ArgumentException("String is not an hexadecimal number representation.");
 				s = s.Remove(it);

@@ -104,6 +104,9 @@ namespace InstTools
 			message.Show();
 			message.Refresh();
 
+			// The notice is closed in the finally block below, whatever happens here.
+			try
+			{
             string driverPath = Context.Parameters["DriverPath"];
  
             int i = 0;
@@ -139,10 +142,12 @@ namespace InstTools
                 }
 			}
 
-			// The notice is closed only on this path; an exception thrown above would leave it
-			// open.
-			message.Close();
-			message.Dispose();
+			}
+			finally
+			{
+				message.Close();
+				message.Dispose();
+			}
 
 			// The base Commit still runs after a driver failure, so the setup is not rolled back
 			// because of it.

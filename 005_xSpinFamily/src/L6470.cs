@@ -1181,7 +1181,7 @@ namespace xSpinFamily
             }
 
             public MOT_STATUS(string n, string desc)
-                : base(n, desc, 1, 0, 2, 5, false, true, true)
+                : base(n, desc, 3, 0, 2, 5, false, true, true)
             {
             }
 
@@ -1295,7 +1295,7 @@ namespace xSpinFamily
             {
                 get
                 {
-                    return 1;
+                    return 0;
                 }
             }
 

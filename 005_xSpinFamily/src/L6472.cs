@@ -254,7 +254,7 @@ namespace xSpinFamily
 
             protected override string FormatValue(double val, IFormatProvider fp)
             {
-                double v = ToDouble();
+                double v = val;
                 if (v > 0x04)
                     return "1/16 step";
 

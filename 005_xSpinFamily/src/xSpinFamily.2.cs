@@ -233,7 +233,7 @@ namespace xSpinFamily
 				}
 			    }
 			}
-			return (str.Remove(str.Length-2));
+			return (str.Length > 0 ? str.Remove(str.Length-2) : str);
 		}
 
 		public event EventHandler ValueChanged;
@@ -572,7 +572,8 @@ namespace xSpinFamily
 			// handlers see the whole map already in the new mode.
 			set{if (value!=_mode)
 			    {
-				foreach(xSpinRegister r in _reglist)
+				// A device built without registers has none to switch yet.
+				foreach(xSpinRegister r in _reglist ?? new xSpinRegister[0])
 				{
 				    r.DrivingMode = value;
 				}

@@ -206,7 +206,7 @@ namespace xSpinFamily
 		}
 
 		static public string FormatSlope (double slp, IFormatProvider fp) {
-			string fmt = "0.##### %' s/Step";
+			string fmt = "0.#####' s/Step'";
 			return Math.Round (slp, 5).ToString (fmt, fp);
 		}
 
@@ -444,7 +444,7 @@ namespace xSpinFamily
 			// The suffix is cut at its first marker. For example, "Full-step" is cut at the 's' of
 			// "step" and leaves "Full-", which is why the hyphenated cases below exist. "1/16
 			// ustep" leaves "1/16".
-			ss = s.Contains ("u") ? s.Remove (s.IndexOf ('u')) : (s.Contains ("micro") ? s.Remove (s.IndexOf ('m')) : (s.Contains ("step") ? s.Remove (s.IndexOf ('s')) : s));
+			ss = s.Contains ("ustep") ? s.Remove (s.IndexOf ("ustep")) : (s.Contains ("micro") ? s.Remove (s.IndexOf ('m')) : (s.Contains ("step") ? s.Remove (s.IndexOf ('s')) : s));
 			ss = ss.Trim ();
 			// The result is the step-mode code, log2 of the microstep division: 0 means full step
 			// and 7 means 1/128.
@@ -1214,6 +1214,7 @@ namespace xSpinFamily
 		internal void AddRegister (Register Register2add) {
 			if (_Register!=null) {
 				_Register.ValueChanged -= new EventHandler (RegisterValueChanged);
+				_Register.Updated -= new EventHandler (RegisterValueChanged);
 			}
 			_Register = Register2add;
 			_Register.ValueChanged += new EventHandler (RegisterValueChanged);

@@ -286,7 +286,7 @@ namespace xSpinFamily
         private int SetPWMcfg()
         {
             int result;
-            var gpio = _board[_GPIO_FLAG];
+            var gpio = _board[_GPIO_PWM];
             gpio.PWMFrequency = _pwmfreq;
             gpio.PWMDutyCycle = _pwmdc;
             result = _board.WriteGPIOSettings(_GPIO_PWM, LordaTia.GPIOMode.PWM);

@@ -288,7 +288,8 @@ SDK SPI_Reset(void)
            spi_set[3] = 0; rxlen = 0);
     return E_NONE;
 }
-SDK SPI_GetVersion(u8 a, u8 b, u8 c, u8 d) { (void)a; (void)b; (void)c; (void)d; return E_NONE; }
+/* version 1.0, firmware 1.0: the stand-in's own numbers */
+SDK SPI_GetVersion(u8 *pmaj, u8 *pmin, u8 *fmaj, u8 *fmin) { *pmaj = 1; *pmin = 0; *fmaj = 1; *fmin = 0; return E_NONE; }
 SDK SPI_InitSPICommunication(void) { LOCKED(rxlen = 0); return E_NONE; }
 SDK SPI_ReadSPIStatus(u8 *cmd, u8 *data, u32 len, u32 res)
 {
@@ -346,7 +347,7 @@ SDK SPI_AnalogReadData(u8 ch, u8 *data, u32 len, u32 res) { (void)ch; (void)res;
 SDK SPI2_Connect(void) { return SPI_Connect(); }
 SDK SPI2_Disconnect(void) { return SPI_Disconnect(); }
 SDK SPI2_Reset(void) { return SPI_Reset(); }
-SDK SPI2_GetVersion(u8 a, u8 b, u8 c, u8 d) { return SPI_GetVersion(a, b, c, d); }
+SDK SPI2_GetVersion(u8 a, u8 b, u8 c, u8 d) { (void)a; (void)b; (void)c; (void)d; return E_NONE; }
 SDK SPI2_InitSPICommunication(void) { return SPI_InitSPICommunication(); }
 SDK SPI2_ReadSPIStatus(u8 *c, u8 *d, u32 l, u32 r) { return SPI_ReadSPIStatus(c, d, l, r); }
 SDK SPI2_WriteSPISettings(u8 *s, u32 l, u32 r) { return SPI_WriteSPISettings(s, l, r); }

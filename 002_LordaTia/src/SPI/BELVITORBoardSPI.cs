@@ -22,7 +22,7 @@ namespace LordaTia.SPI
         public static extern uint SPI_Reset();
 
         [DllImport(DEFAULT_DLL_PATH, CallingConvention = CallingConvention.StdCall)]
-        public static extern uint SPI_GetVersion(byte bProtocolVerMaj, byte bProtocolVerMin, byte bFirmwareVerMaj, byte bFirmwareVerMin);
+        public static extern uint SPI_GetVersion(ref byte bProtocolVerMaj, ref byte bProtocolVerMin, ref byte bFirmwareVerMaj, ref byte bFirmwareVerMin);
 
         [DllImport(DEFAULT_DLL_PATH, CallingConvention = CallingConvention.StdCall)]
         public static extern uint SPI_InitSPICommunication();
@@ -207,11 +207,11 @@ namespace LordaTia.SPI
         public override int ReadFWVersion(out byte[] fwver)
         {
 
-            // All four version bytes start at 0 and are passed by value; the returned array is
+            // All four version bytes start at 0 and are filled by the board; the returned array is
             // always four bytes in protocol major, protocol minor, firmware major, firmware minor
             // order.
             byte rbProtocolVerMaj = 0, rbProtocolVerMin = 0, rbFirmwareVerMaj = 0, rbFirmwareVerMin = 0;
-            int ret = -(int)SPI_GetVersion(rbProtocolVerMaj, rbProtocolVerMin, rbFirmwareVerMaj, rbFirmwareVerMin);
+            int ret = -(int)SPI_GetVersion(ref rbProtocolVerMaj, ref rbProtocolVerMin, ref rbFirmwareVerMaj, ref rbFirmwareVerMin);
             fwver = new byte[4];
             fwver[0] = rbProtocolVerMaj;
             fwver[1] = rbProtocolVerMin;
@@ -470,9 +470,9 @@ namespace LordaTia.SPI
             if (channel < 0) throw new ArgumentOutOfRangeException("channel");
             if (nbyte <= 0) throw new ArgumentOutOfRangeException("nbyte");
 
-            byte[] bData = new byte[20];
-            // The native call writes into a fixed 20 byte buffer, and nbyte bytes of it are copied
-            // out below.
+            byte[] bData = new byte[Math.Max(20, nbyte)];
+            // The native call writes into a buffer of at least 20 bytes, and nbyte bytes of it are
+            // copied out below.
             int ret = -(int)SPI_AnalogReadData((byte)channel, bData, (uint)nbyte, 0);
             data = new byte[nbyte];
             System.Array.Copy(bData, data, nbyte);

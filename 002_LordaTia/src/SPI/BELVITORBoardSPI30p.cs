@@ -1114,9 +1114,8 @@ namespace LordaTia.SPI
             while (true)
             {
                 irc = _SPIboard.ReadSPIStatus(out stat);
-                // A failed status read ends the wait at once with that negative code, and the
-                // timer is left undisposed on this path.
-                if (irc < 0) return irc;
+                // A failed status read ends the wait at once with that negative code.
+                if (irc < 0) { TimeOutHandler.Dispose(); return irc; }
                 // Zero means the bus is idle; any other status value counts as busy and keeps the
                 // loop polling.
                 if (stat == 0) break;

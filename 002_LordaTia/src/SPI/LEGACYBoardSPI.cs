@@ -62,7 +62,7 @@ namespace LordaTia.SPI
             _gpiolist = new GPIO[Ngpio];
             for (int i = 0; i < Ngpio; i++) _gpiolist[i] = new GPIO(this, i + 1, GPIOMode.INPUT);
         }
-        public LEGACYBoardSPI(bool CPHA, bool CPOL, BRPrescaler clkspd, int ndev) : this(0, CPHA, CPOL, clkspd) { }
+        public LEGACYBoardSPI(bool CPHA, bool CPOL, BRPrescaler clkspd, int ndev) : this(0, CPHA, CPOL, clkspd) { DeviceCount = ndev; }
         public LEGACYBoardSPI() : this(0, true, true, BRPrescaler.BR_4MHz)
         { }
 
@@ -394,7 +394,7 @@ namespace LordaTia.SPI
             if (nByteAddr < 0 | nByteAddr > 4 | nByteAddr > bAddr.Length) throw new ArgumentOutOfRangeException("nByteAddr");
             byte[] command = new byte[5];
             byte[] temp = new byte[4];
-            bAddr.CopyTo(temp, 0);
+            Array.Copy(bAddr, temp, Math.Min(bAddr.Length, 4));
             // The command is the address byte count followed by the four address bytes in reverse
             // order. For example, temp {a0,a1,a2,a3} becomes {n,a3,a2,a1,a0}.
             command[0] = (byte)nByteAddr;
@@ -444,7 +444,7 @@ namespace LordaTia.SPI
             byte[] command = new byte[5];
             byte[] temp = new byte[4];
             // The address command is built the same way as in WriteSPI.
-            bAddr.CopyTo(temp, 0);
+            Array.Copy(bAddr, temp, Math.Min(bAddr.Length, 4));
             command[0] = (byte)nByteAddr;
             command[1] = temp[3];
             command[2] = temp[2];

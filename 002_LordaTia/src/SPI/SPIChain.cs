@@ -417,12 +417,17 @@ namespace LordaTia.SPI
 	
 			// The board's device count is updated only after the slaves are wired. Any earlier -1
 			// return leaves it untouched.
-			_slaves = na;
-			_SPIboard.DeviceCount = newlen;
+			// The slaves and the count change under the board lock, so a transfer never sees one
+			// without the other.
+			lock(_board)
+			{
+				_slaves = na;
+				_SPIboard.DeviceCount = newlen;
 
-			// Changing the chain drops any outstanding reply, because its byte layout no longer
-			// matches the device count.
-			_waitans = false;
+				// Changing the chain drops any outstanding reply, because its byte layout no
+				// longer matches the device count.
+				_waitans = false;
+			}
 			return _SPIboard.DeviceCount;
 		}
 		/// <summary>
@@ -437,9 +442,12 @@ namespace LordaTia.SPI
 			foreach(SPISlave d in _slaves)
 				UnConnectDevice(d);
 			#endregion
-			_slaves = new SPISlave[0];
-			_SPIboard.DeviceCount = 0;
-			_waitans = false;
+			lock(_board)
+			{
+				_slaves = new SPISlave[0];
+				_SPIboard.DeviceCount = 0;
+				_waitans = false;
+			}
 			onChainCleared();
 		}
 		/// <summary>
@@ -638,12 +646,12 @@ namespace LordaTia.SPI
                 #region Send
                 this.onSendBegin();
 
-                // If no slaves exist or a slave cannot supply a byte, SendFail is raised but 0 is
-                // returned. The polling loop does not stop on this path.
+                // If no slaves exist or a slave cannot supply a byte, SendFail is raised and the
+                // negative code is returned.
                 if (CollectBytes(nbyte, out buffer) <= 0)
                 {
                     this.onSendFail();
-                    return 0;
+                    return -1;
                 }
 
                 try
@@ -1105,9 +1113,9 @@ namespace LordaTia.SPI
 					// uses BeginInvoke so the polling thread does not wait for it.
 					ISynchronizeInvoke obj = sub.Target as ISynchronizeInvoke;
 					if(obj != null && obj.InvokeRequired)
-						obj.BeginInvoke(sub, null);
+						obj.BeginInvoke(sub, new object[] { this, EventArgs.Empty });
 					else
-						sub.DynamicInvoke(null);
+						sub.DynamicInvoke(this, EventArgs.Empty);
 				}
 			}
 		}
@@ -1123,9 +1131,9 @@ namespace LordaTia.SPI
 					// marshalled handler has run.
 					ISynchronizeInvoke obj = sub.Target as ISynchronizeInvoke;
 					if(obj != null && obj.InvokeRequired)
-						obj.Invoke(sub, null);
+						obj.Invoke(sub, new object[] { this, EventArgs.Empty });
 					else
-					   sub.DynamicInvoke(null);
+					   sub.DynamicInvoke(this, EventArgs.Empty);
 				}
 			}
 		}

@@ -194,8 +194,8 @@ namespace LordaTia.SPI
 
 						// Returns the shortfall, n - i. For example, with n 5 and 2 bytes left,
 						// the method returns 3.
-						byte[] b2 = new byte[i + 1];
-						Array.Copy(b, b2, i + 1);
+						byte[] b2 = new byte[i];
+						Array.Copy(b, b2, i);
 						b = b2;
 						return (n - i);
 					}
@@ -506,9 +506,9 @@ namespace LordaTia.SPI
 		/// <returns>-1 if the queue is empty, else returns pending pack counter</returns>
 		protected int GetReadyPack(out Pack p, bool remove)
 		{
-			// This passes _nrxpacks, so it picks the newest ready pack. With no ready packs, num
-			// is 0 and the call throws rather than returning -1.
-			return GetReadyPack(out p, _nrxpacks, remove);
+			// This passes _nrxpacks, so it picks the newest ready pack. With no ready packs, 1 is
+			// passed instead, so the call returns -1.
+			return GetReadyPack(out p, Math.Max(_nrxpacks, 1), remove);
 		}
 
 		/// <summary>

@@ -388,7 +388,7 @@ namespace LordaTia.UART
             byte[] uartParams = new byte[5];
             byte[] paddr, pData;
             paddr = new byte[4];
-            bAddr.CopyTo(paddr, 0);
+            Array.Copy(bAddr, paddr, Math.Min(bAddr.Length, 4));
 
             // Header is address length followed by the four address bytes in reverse array order.
             uartParams[0] = (byte)nByteAddr;

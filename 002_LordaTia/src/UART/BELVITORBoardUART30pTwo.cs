@@ -509,19 +509,17 @@ namespace LordaTia.UART
 			byte[] BCmd = new byte[5];
 			
 			byte[] BAddr = new byte[4];
-			// CopyTo throws if bAddr has more than 4 bytes. The command below reads bAddr
-			// directly, not this copy, so a caller array shorter than 4 bytes fails there with an
-			// index error.
-			bAddr.CopyTo(BAddr, 0);
+			// At most four address bytes are copied; a shorter array leaves the rest 0.
+			Array.Copy(bAddr, BAddr, Math.Min(bAddr.Length, 4));
 
 			// The required number of bytes to write in the address register  
 			BCmd[0] = (byte) nByteAddr;
 
 			// 2. The Register Address 
-			BCmd[1] = bAddr[3];
-			BCmd[2] = bAddr[2];
-			BCmd[3] = bAddr[1];
-			BCmd[4] = bAddr[0];
+			BCmd[1] = BAddr[3];
+			BCmd[2] = BAddr[2];
+			BCmd[3] = BAddr[1];
+			BCmd[4] = BAddr[0];
 
 			byte[] BData = new byte[nByteData];
 			Buffer.BlockCopy(bData, 0, BData, 0, nByteData);

@@ -162,7 +162,7 @@ namespace UIControls {
 			// on both sides (7 - 2*3 = 1).
 			if (squarish <= 6)
 				squarish = 7;
-			_controlarea = new System.Drawing.Rectangle((w - squarish) / 2 + this.Padding.Right, (h - squarish) / 2 + this.Padding.Top, squarish, squarish);
+			_controlarea = new System.Drawing.Rectangle((w - squarish) / 2 + this.Padding.Left, (h - squarish) / 2 + this.Padding.Top, squarish, squarish);
 		}
 		/// <summary>
 		/// Handles the OnPaint event and draws the frame and the LED.
@@ -208,7 +208,6 @@ namespace UIControls {
 			dframePen.Dispose();
 			frameBrush.Dispose();
 			LEDBrush.Dispose();
-			g.Dispose();
 		}
 		#endregion
 

@@ -155,7 +155,7 @@ namespace UserControlLibrary
             int h = this.Height - this.Padding.Top - this.Padding.Bottom;
             int w = this.Width - this.Padding.Left - this.Padding.Right;
             int box = (h > w) ? w : h;
-            controlArea = new Rectangle((w - box) / 2 + this.Padding.Right, (h - box) / 2 + this.Padding.Top, box, box);
+            controlArea = new Rectangle((w - box) / 2 + this.Padding.Left, (h - box) / 2 + this.Padding.Top, box, box);
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -187,7 +187,6 @@ namespace UserControlLibrary
             indPen.Dispose();
             knobPen.Dispose();
             knobFill.Dispose();
-            g.Dispose();
         }
 
         private void drawIndicator(Graphics g, Rectangle knobbox, Pen indPen)

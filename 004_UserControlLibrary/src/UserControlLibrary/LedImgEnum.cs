@@ -145,6 +145,7 @@ namespace UserControlLibrary
             {
                 // Each change makes a fresh copy, so MakeTransparent never alters the images held
                 // in the list.
+                if (ledImg != null) ledImg.Dispose();
                 ledImg = new Bitmap(ledImgList.Images[ledval]);
                 ledImg.MakeTransparent(tColor);
             }
@@ -161,6 +162,7 @@ namespace UserControlLibrary
         {
             if (ledImgList != null && ledImgList.Images.Empty == false)
             {
+                if (ledImg != null) ledImg.Dispose();
                 ledImg = new Bitmap(ledImgList.Images[ledval]);
                 ledImg.MakeTransparent(tColor);
             }

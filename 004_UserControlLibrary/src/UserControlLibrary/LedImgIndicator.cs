@@ -47,6 +47,8 @@ namespace UserControlLibrary
             {
                 components.Dispose();
             }
+            if (disposing && (bledonImg != null)) bledonImg.Dispose();
+            if (disposing && (bledoffImg != null)) bledoffImg.Dispose();
             base.Dispose(disposing);
         }
 
@@ -441,6 +443,7 @@ namespace UserControlLibrary
         {
             if (_ledonImg != null)
             {
+                if (bledonImg != null) bledonImg.Dispose();
                 bledonImg = new Bitmap(_ledonImg);
                 bledonImg.MakeTransparent(_tColor);
                 if (ledval == true)
@@ -460,6 +463,7 @@ namespace UserControlLibrary
         {
             if (_ledoffImg != null)
             {
+                if (bledoffImg != null) bledoffImg.Dispose();
                 bledoffImg = new Bitmap(_ledoffImg);
                 bledoffImg.MakeTransparent(_tColor);
                 if (ledval == false)

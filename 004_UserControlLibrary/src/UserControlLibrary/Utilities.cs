@@ -17,11 +17,11 @@ namespace UserControlLibrary
             float sign = 1 * Math.Sign(Value);
             if (toCheck > 1)
             {
-                while (check < toCheck)
+                while (check <= toCheck)
                 {
                     check *= 10;
                 }
-                return (int)(sign * check / 10);
+                return sign * check / 10;
             }
             else
                 while (check > toCheck)
