@@ -435,12 +435,12 @@ namespace GUI
         /// </summary>
         private void RefreshFreqList()
         {//RefreshFreqList
+            // With no clock frequency selected the list is left as it is.
+            if (clockfreqComboBox.SelectedItem == null) return;
             // Suppresses the PWM handler while the list is rebuilt, because clearing and re-adding
             // items changes the selection. A freeze held by the caller is kept.
             bool freeze = _Freeze;
             _Freeze = true;
-            // With no clock frequency selected the list is left as it is.
-            if (clockfreqComboBox.SelectedItem == null) { _Freeze = freeze; return; }
             string selfreqstr = clockfreqComboBox.SelectedItem.ToString();
             pwmfreqComboBox.Items.Clear();
 

@@ -462,35 +462,32 @@ namespace GUI
         // This event handler is called when the background thread finishes.
         private void IronPythonEngineDone(object sender, RunWorkerCompletedEventArgs e)
         {
-            // On an engine build error the error is shown in the log; the start controls stay
-            // disabled because chain events are never linked.
-            if (e.Error != null)
+            this.UIThread(() =>
             {
-                this.Cursor = Cursors.Default;
-                logTxtBox.AppendText(e.Error.Message);
-            }
-            else
-            {
-                this.UIThread(() =>
+                // wrap your code in a `try..catch` block to handle `ObjectDisposedException` 
+                try
                 {
-                    // wrap your code in a `try..catch` block to handle `ObjectDisposedException` 
-                    try
+                    this.Cursor = Cursors.Default;
+                    // On an engine build error the error is shown in the log; the start controls
+                    // stay disabled because chain events are never linked.
+                    if (e.Error != null)
                     {
-                        this.Cursor = Cursors.Default;
-                        logTxtBox.AppendText("Done!");
-                        // Chain events are linked only once the engine exists, so connection
-                        // events cannot enable Start before there is an engine to run the script.
-                        if (_chain != null)
-                        {
-                            LinkChainEvents();
-                            EnableControls(_chain.Initializated);
-                        }
+                        logTxtBox.AppendText(e.Error.Message);
+                        return;
                     }
-                    catch (ObjectDisposedException)
+                    logTxtBox.AppendText("Done!");
+                    // Chain events are linked only once the engine exists, so connection
+                    // events cannot enable Start before there is an engine to run the script.
+                    if (_chain != null)
                     {
+                        LinkChainEvents();
+                        EnableControls(_chain.Initializated);
                     }
-                });
-            }
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            });
         }
 
         private void BuildIronPythonEngine(object sender, DoWorkEventArgs e)
@@ -955,7 +952,6 @@ namespace GUI
                     {
                         outfile.WriteLine(line);
                     }
-                    outfile.Close();
                 }
             }
             catch (Exception e)
