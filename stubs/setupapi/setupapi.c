@@ -1,6 +1,6 @@
 /*
  * Stand-in for Windows' setupapi.dll: SetupCopyOEMInf, the only call the driver installer custom
- * action (003_InstTools) makes. It copies the source INF into the driver store folder named by
+ * action (InstTools) makes. It copies the source INF into the driver store folder named by
  * the environment variable SETUPAPI_DRIVER_STORE (default ./DriverStore), keeping its file name,
  * and returns TRUE; FALSE when the source cannot be read or the copy fails.
  * Mapped by InstTools.dll.config.
