@@ -67,7 +67,6 @@ namespace InstTools
 			InitializeComponent();
 		}
 
-		#region Component Designer generated code
 		/// <summary> 
 		/// Clean up any resources being used.
 		/// </summary>
@@ -93,7 +92,6 @@ namespace InstTools
 			this.components = new System.ComponentModel.Container();
 		}
 		#endregion
-		#endregion
 
 		#region Installer overrides
 		public override void Commit(IDictionary savedState)
@@ -109,13 +107,11 @@ namespace InstTools
 			{
             string driverPath = Context.Parameters["DriverPath"];
  
-            int i = 0;
 			// Parameters.Count only caps the loop, because it counts every parameter, DriverPath
 			// included. The real stop is the missing DriverN key below.
-			for(i=0; i < Context.Parameters.Count; i++)
+			for (int i = 0; i < Context.Parameters.Count; i++)
 			{
-				string driverName;
-				driverName = Context.Parameters[string.Format("{0}{1}", "Driver", i+1)];
+				string driverName = Context.Parameters["Driver" + (i + 1)];
 
 				// Driver keys are numbered from 1 with no gaps; the first missing number ends the
 				// list. With Driver1, Driver2 and Driver4, only the first two are installed.
@@ -128,9 +124,7 @@ namespace InstTools
 
                 // No destination buffer is passed (null, size 0), so only success or failure is
                 // used. The name the INF gets in the driver store is never read.
-                bool ok =     
-                    SetupCopyOEMInf(driverPathName, null, OemSourceMediaType.SPOST_PATH, OemCopyStyle.SP_COPY_NEWER, null, 0, ref requiredSize, null);
-
+                bool ok = SetupCopyOEMInf(driverPathName, null, OemSourceMediaType.SPOST_PATH, OemCopyStyle.SP_COPY_NEWER, null, 0, ref requiredSize, null);
 
                 if (!ok)
                 {
