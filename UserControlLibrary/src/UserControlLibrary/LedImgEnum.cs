@@ -42,19 +42,19 @@ namespace UserControlLibrary
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "LedImgEnum";
             this.Size = new System.Drawing.Size(32, 32);
-            this.Load += new System.EventHandler(this.LedIndicator_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.LedIndicator_Paint);
-            this.Resize += new System.EventHandler(this.LedIndicator_Resize);
+            this.Load += new System.EventHandler(this.LedImgEnum_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.LedImgEnum_Paint);
+            this.Resize += new System.EventHandler(this.LedImgEnum_Resize);
             this.ResumeLayout(false);
         }
 
-        private void LedIndicator_Load(object sender, EventArgs e)
+        private void LedImgEnum_Load(object sender, EventArgs e)
         {
             // Needed so the stretched image is redrawn whenever the control is resized.
             this.SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        private void LedIndicator_Paint(object sender, PaintEventArgs e)
+        private void LedImgEnum_Paint(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
 
@@ -71,7 +71,7 @@ namespace UserControlLibrary
             g.DrawImage(ledImg, r);
         }
 
-        private void LedIndicator_Resize(object sender, EventArgs e)
+        private void LedImgEnum_Resize(object sender, EventArgs e)
         {
         }
 

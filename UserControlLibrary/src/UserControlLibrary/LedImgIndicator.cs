@@ -86,25 +86,25 @@ namespace UserControlLibrary
             this.Controls.Add(this.LedPicBox);
             this.Name = "LedIndicator";
             this.Size = new System.Drawing.Size(38, 51);
-            this.Load += new System.EventHandler(this.LedIndicator_Load);
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.LedIndicator_Paint);
-            this.Resize += new System.EventHandler(this.LedIndicator_Resize);
+            this.Load += new System.EventHandler(this.LedImgIndicator_Load);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.LedImgIndicator_Paint);
+            this.Resize += new System.EventHandler(this.LedImgIndicator_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.LedPicBox)).EndInit();
             this.ResumeLayout(false);
         }
 
-        private void LedIndicator_Load(object sender, EventArgs e)
+        private void LedImgIndicator_Load(object sender, EventArgs e)
         {
             // ResizeRedraw is switched on at Load, so it only takes effect once the control has
             // loaded.
             this.SetStyle(ControlStyles.ResizeRedraw, true);
         }
 
-        private void LedIndicator_Paint(object sender, PaintEventArgs e)
+        private void LedImgIndicator_Paint(object sender, PaintEventArgs e)
         {
         }
 
-        private void LedIndicator_Resize(object sender, EventArgs e)
+        private void LedImgIndicator_Resize(object sender, EventArgs e)
         {
             ControlLayout();
         }
