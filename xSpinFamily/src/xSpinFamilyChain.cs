@@ -31,11 +31,10 @@ namespace xSpinFamily
         {
             get
             {
-                int tempSum = 0;
-                _board[_GPIO_BUSY].Read(out tempSum);
+                _board[_GPIO_BUSY].Read(out int level);
                 // A pin level of 0 or less reads as true, so this property is true when the pin is
                 // low.
-                return tempSum <= 0;
+                return level <= 0;
             }
         }
 
@@ -46,10 +45,9 @@ namespace xSpinFamily
         {
             get
             {
-                int tempSum = 0;
-                _board[_GPIO_FLAG].Read(out tempSum);
+                _board[_GPIO_FLAG].Read(out int level);
                 // True when the pin is low, which the summary describes as the fault condition.
-                return tempSum <= 0;
+                return level <= 0;
             }
         }
 
@@ -60,9 +58,8 @@ namespace xSpinFamily
         {
             get
             {
-                int tempSum = 0;
-                _board[_GPIO_RESET].Read(out tempSum);
-                return tempSum <= 0;
+                _board[_GPIO_RESET].Read(out int level);
+                return level <= 0;
             }
             set
             {
@@ -144,10 +141,9 @@ namespace xSpinFamily
         /// <returns>Error code.</returns>
         public override int InitBoard()
         {
-            int result = 0;
             // The base initialisation must succeed before any pin is configured. A negative code
             // is returned without a board reset.
-            result = base.InitBoard();
+            int result = base.InitBoard();
             if (result < 0)
                 return result;
             // Setup BUSY & FLAG GPIOs

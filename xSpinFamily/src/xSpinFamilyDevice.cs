@@ -954,7 +954,7 @@ namespace xSpinFamily
 
 		public virtual void NOP()
 		{
-			base.AddTXPack(	(byte)0);
+			base.AddTXPack(0);
 		}
 		public virtual void GetParam(byte ADDR, int nbyte)
 		{
@@ -1023,7 +1023,7 @@ namespace xSpinFamily
 			{
 				throw new FormatException("spd does not represent a speed in a valid format.");
 			}
-			int _spdreg = Victorinox.SpeedToRegister(_spd, (byte)0x1C);
+			int _spdreg = Victorinox.SpeedToRegister(_spd, 0x1C);
 			Run(_spdreg, (dir>0));
 		}
 		public virtual void Run(string spd, string dir)
@@ -1174,7 +1174,7 @@ namespace xSpinFamily
 			{
 				throw new FormatException("spd does not represent a speed in a valid format.");
 			}
-			int _spdreg = Victorinox.SpeedToRegister(_spd, (byte)0x1C);
+			int _spdreg = Victorinox.SpeedToRegister(_spd, 0x1C);
 			GoUntil(_spdreg, act, dir);
 		}
 		public virtual void GoUntil(string spd, string act, string dir)
@@ -1235,19 +1235,19 @@ namespace xSpinFamily
 
 		public virtual void GoHome()
 		{
-			base.AddTXPack((byte)0x70);
+			base.AddTXPack(0x70);
 		}
 		public virtual void GoMark()
 		{
-			base.AddTXPack((byte)0x78);
+			base.AddTXPack(0x78);
 		}
 		public void ResetPos()
 		{
-			base.AddTXPack((byte)0xD8);
+			base.AddTXPack(0xD8);
 		}
 		public virtual void ResetDevice()
 		{
-			base.AddTXPack((byte)0xC0);
+			base.AddTXPack(0xC0);
 		}
 
 		public virtual void Stop(bool hard, bool hiz)
@@ -1259,7 +1259,7 @@ namespace xSpinFamily
 		}
 		public virtual void GetStatus()
 		{
-			base.AddTXPack((byte)0xD0,STATUS_LENGTH);
+			base.AddTXPack(0xD0,STATUS_LENGTH);
 		}
 
 		/// <summary>
