@@ -170,47 +170,47 @@ namespace LordaTia.I2C
             switch (mode)
             {
                 case GPIOMode.INPUT:
-                    bCommand[1] = (byte)0;
-                    bCommand[2] = (byte)0;
-                    bCommand[3] = (byte)0;
+                    bCommand[1] = 0;
+                    bCommand[2] = 0;
+                    bCommand[3] = 0;
                     break;
 
                 case GPIOMode.INPUT_PULLUPPED:
-                    bCommand[1] = (byte)0;
-                    bCommand[2] = (byte)0;
-                    bCommand[3] = (byte)1;
+                    bCommand[1] = 0;
+                    bCommand[2] = 0;
+                    bCommand[3] = 1;
 
                     break;
 
                 // On this board OUTPUT is 1,1,0, and OPEN_DRAIN takes the 1,0,0 pattern.
                 case GPIOMode.OUTPUT:
-                    bCommand[1] = (byte)1;
-                    bCommand[2] = (byte)1;
-                    bCommand[3] = (byte)0;
+                    bCommand[1] = 1;
+                    bCommand[2] = 1;
+                    bCommand[3] = 0;
                     break;
 
                 case GPIOMode.INTERRUPT_FALLINGEDGE:
-                    bCommand[1] = (byte)0;
-                    bCommand[2] = (byte)1;
-                    bCommand[3] = (byte)0;
+                    bCommand[1] = 0;
+                    bCommand[2] = 1;
+                    bCommand[3] = 0;
                     break;
 
                 case GPIOMode.INTERRUPT_RISINGEDGE:
-                    bCommand[1] = (byte)0;
-                    bCommand[2] = (byte)1;
-                    bCommand[3] = (byte)1;
+                    bCommand[1] = 0;
+                    bCommand[2] = 1;
+                    bCommand[3] = 1;
                     break;
 
                 case GPIOMode.OPEN_DRAIN:
-                    bCommand[1] = (byte)1;
-                    bCommand[2] = (byte)0;
-                    bCommand[3] = (byte)0;
+                    bCommand[1] = 1;
+                    bCommand[2] = 0;
+                    bCommand[3] = 0;
                     break;
 
                 default:
-                    bCommand[1] = (byte)0;
-                    bCommand[2] = (byte)0;
-                    bCommand[3] = (byte)0;
+                    bCommand[1] = 0;
+                    bCommand[2] = 0;
+                    bCommand[3] = 0;
                     break;
             }
 
@@ -252,7 +252,7 @@ namespace LordaTia.I2C
         {
             byte[] bValue = new byte[1];
             int err = (int)-I2C2_ReadInterrupt((byte)GPIO, bValue, 1, 0);
-            interrupt = bValue[0] > 0 ? true : false;
+            interrupt = bValue[0] > 0;
             return err;
         }
 
@@ -385,9 +385,7 @@ namespace LordaTia.I2C
         public int ReadI2C(int Addr, out byte[] bData, int nByteData)
         {
             int nbyte = 0;
-            int tempAddr = 0;
-
-            tempAddr = Addr;
+            int tempAddr = Addr;
             while (tempAddr > 0)
             {
                 tempAddr = tempAddr >> 8;

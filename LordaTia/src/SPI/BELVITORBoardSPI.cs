@@ -434,7 +434,7 @@ namespace LordaTia.SPI
             byte[] bGPIOData = new byte[20];
             int ret = -(int)SPI_ReadInterrupt((byte)GPIO, bGPIOData, 1, 0);
             // Any nonzero reply byte counts as a pending interrupt.
-            interrupt = (bGPIOData[0] > 0 ? true : false);
+            interrupt = bGPIOData[0] > 0;
             _lastError = ret;
             if (ret < 0) {
                 this.onCommunicationError();
@@ -620,7 +620,7 @@ namespace LordaTia.SPI
         public int ReadSPIStatus(out byte status)
         {
             // The status read uses a one byte command of 0 and reports only byte 0 of the reply.
-            byte[] bCommand = new byte[1] { (byte)0 };
+            byte[] bCommand = new byte[1] { 0 };
             byte[] bRegisterData = new byte[20];
             int ret = -(int)SPI_ReadSPIStatus(bCommand, bRegisterData, 1, 0);
             status = bRegisterData[0];
@@ -653,7 +653,7 @@ namespace LordaTia.SPI
         {
             // Address length 0 means no address bytes are meaningful, so the single zero byte only
             // fills the address slot.
-            byte[] bAddr = new byte[1] { (byte)0 };
+            byte[] bAddr = new byte[1] { 0 };
             return WriteSPI(bAddr, 0, bData, nByteData);
         }
 
@@ -663,7 +663,7 @@ namespace LordaTia.SPI
         /// <param name="bData">Array of SPI DATA</param>
         public int WriteSPI(byte[] bData)
         {
-            byte[] bAddr = new byte[1] { (byte)0 };
+            byte[] bAddr = new byte[1] { 0 };
             return this.WriteSPI(bAddr, 0, bData, bData.Length);
         }
 
@@ -748,7 +748,7 @@ namespace LordaTia.SPI
         /// <param name="nByteData">Length in bytes of SPI LOOPBACK DATA</param>
         public int ReadSPI(out byte[] bData, int nByteData)
         {
-            byte[] bAddr = new byte[1] { (byte)0 };
+            byte[] bAddr = new byte[1] { 0 };
             return ReadSPI(bAddr, 0, out bData, nByteData);
         }
         /// <summary>

@@ -663,7 +663,7 @@ namespace LordaTia.SPI
             irc = -(int)SPI2_ReadInterrupt((byte)GPIO, val, 1, 0);
             // Any nonzero level byte counts as an interrupt, and the output is set even when the
             // call failed.
-            interrupt = (val[0] > 0) ? true : false;
+            interrupt = val[0] > 0;
             _lastError = irc;
 
             if (irc < 0)

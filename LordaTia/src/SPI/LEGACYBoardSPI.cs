@@ -246,7 +246,7 @@ namespace LordaTia.SPI
             byte[] data = new byte[20];
             int ret = -(int)SPI_ReadInterrupt((byte)GPIO, data, 1, 0);
             // Any nonzero first byte counts as a pending interrupt.
-            interrupt = data[0] > 0 ? true : false;
+            interrupt = data[0] > 0;
             _lastError = ret;
             if (ret < 0) onCommunicationError();
             return ret;

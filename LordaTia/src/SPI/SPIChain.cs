@@ -597,8 +597,7 @@ namespace LordaTia.SPI
 		/// <returns>0 if success, negative value if error</returns>
 		public virtual int Send(int nbyte)
 		{
-			byte[] buffer;
-			return Send(nbyte, out buffer); 
+			return Send(nbyte, out _);
 		}
 		/// <summary>
 		/// Sends all data pending in TX buffors of the slaves.
@@ -699,8 +698,7 @@ namespace LordaTia.SPI
 		/// <returns>0 if success, negatuve value if error</returns>
 		public virtual int Receive()
 		{
-			byte[] buffer;
-			return Receive(out buffer);
+			return Receive(out _);
 		}
 		/// <summary>
 		/// Receive whole data returned from all slave devices previous send operation. Received bytes are distributed to the slave devices.

@@ -262,7 +262,7 @@ namespace LordaTia.UART
             byte[] data = new byte[1];
             int result = -(int)SCI_ReadInterrupt((byte)GPIO, data, 0x01, 00);
             // Any nonzero byte counts as a pending interrupt.
-            interrupt = (((data[0] > 0) ? 1:0) != 0) ;
+            interrupt = data[0] > 0;
             return result;
         }
 

@@ -257,7 +257,7 @@ namespace LordaTia.UART
             byte[] data = new byte[1];
             int result = -(int)SCI2_ReadInterrupt((byte)GPIO, data, 0x01, 00);
             // Any nonzero byte counts as a pending interrupt.
-            interrupt = (((data[0] > 0) ? 1 : 0) != 0);
+            interrupt = data[0] > 0;
             return result;
         }
 

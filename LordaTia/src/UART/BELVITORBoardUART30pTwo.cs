@@ -319,7 +319,7 @@ namespace LordaTia.UART
 			byte[] BGPIO = new byte[1];
 			int ret = -(int)SCI30P2_ReadInterrupt((byte)GPIO, BGPIO, 1, 0);
 			// Any nonzero byte from the board counts as a signalled interrupt.
-			interrupt = (BGPIO[0] > 0) ? true : false;
+			interrupt = BGPIO[0] > 0;
 
 			return ret;
 		}
@@ -541,8 +541,7 @@ namespace LordaTia.UART
 			int nByteAddr = 0;//bytes needed to store the address
 
 			//we count the bytes to store the address
-			int temp = 0;
-			temp = Addr;
+			int temp = Addr;
 			while (temp > 0)
 			{
 				temp = temp >> 8;
