@@ -368,7 +368,7 @@ namespace LordaTia.SPI
                 try {
                     // Wait for the bus to be free for up to 2000 before transferring; the timeout
                     // is reported through the exception caught below.
-                    SPI_BUSYTimeout busyDetect = new SPI_BUSYTimeout(this, 2000);
+                    SPI_BUSYTimeout busyDetect = new SPI_BUSYTimeout(this, SPI_BUSYTimeout.SPI_BUSY_TIMEOUT);
                     ret = busyDetect.WaitForSPI();
                     // A negative wait result raises the error event, but the transfer still runs
                     // and its status replaces ret.
@@ -404,7 +404,7 @@ namespace LordaTia.SPI
             // returns -255.
             lock (this) {
                 try {
-                    SPI_BUSYTimeout busyDetect = new SPI_BUSYTimeout(this, 2000);
+                    SPI_BUSYTimeout busyDetect = new SPI_BUSYTimeout(this, SPI_BUSYTimeout.SPI_BUSY_TIMEOUT);
                     ret = busyDetect.WaitForSPI();
                     if (ret < 0) this.onCommunicationError();
                 }

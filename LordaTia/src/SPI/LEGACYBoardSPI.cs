@@ -195,7 +195,7 @@ namespace LordaTia.SPI
                 {
                     // If the bus is still busy after the wait limit of 2000, a TimeoutException
                     // ends the call with -255 before any write is attempted.
-                    var tim = new SPI_BUSYTimeout(this, 2000);
+                    var tim = new SPI_BUSYTimeout(this, SPI_BUSYTimeout.SPI_BUSY_TIMEOUT);
                     ret = tim.WaitForSPI();
                     if (ret < 0) onCommunicationError();
                 }
@@ -223,7 +223,7 @@ namespace LordaTia.SPI
             {
                 try
                 {
-                    var tim = new SPI_BUSYTimeout(this, 2000);
+                    var tim = new SPI_BUSYTimeout(this, SPI_BUSYTimeout.SPI_BUSY_TIMEOUT);
                     ret = tim.WaitForSPI();
                     if (ret < 0) onCommunicationError();
                 }

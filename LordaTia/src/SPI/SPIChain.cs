@@ -321,7 +321,7 @@ namespace LordaTia.SPI
 			_board = b;
 			_SPIboard = b as ISPIInterface;
 			if(_SPIboard == null) throw new InvalidCastException("Target BELVITORBoard do not implements ISPIInterface interface.");
-            SPITimeoutTimer = new SPI_BUSYTimeout(_SPIboard, 2000);
+            SPITimeoutTimer = new SPI_BUSYTimeout(_SPIboard, SPI_BUSYTimeout.SPI_BUSY_TIMEOUT);
 			// Auto-created slaves take chain indices 0..ndev-1 in order, which already satisfies
 			// CheckChainIndex.
 			_SPIboard.DeviceCount = ndev;

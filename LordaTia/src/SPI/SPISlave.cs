@@ -209,7 +209,7 @@ namespace LordaTia.SPI
 			/// </summary>
 			/// <param name="b ">the bytes to push IN</param>
 			/// <returns>Returns the remaining bytes to complete the data stream</returns>
-			public int PushTxByte(byte[] b)
+			public int PushRxByte(byte[] b)
 			{
 				// Each incoming byte is matched to one byte that was sent. The echo of the command
 				// is thrown away, and only the bytes that line up with the response are kept in
@@ -658,7 +658,7 @@ namespace LordaTia.SPI
 				// Only the bytes earlier packs did not use are passed on. For example, with 6
 				// bytes of which the first pack takes 4, the next pack gets the last 2.
 				Array.Copy(ba, ba.Length - _toBeThrown, _tothrow, 0, _toBeThrown);
-				_toBeThrown = _f.PushTxByte(_tothrow);
+				_toBeThrown = _f.PushRxByte(_tothrow);
 
 				//if complete pack, we call the event
 				if (_f.Ready == true)
@@ -700,7 +700,7 @@ namespace LordaTia.SPI
 			if (_f != null) //if it's not null, we add the byte
 			{
 				//throw the data
-				_f.PushTxByte(_tothrow);
+				_f.PushRxByte(_tothrow);
 
 				//if complete pack, we call the event
 				if (_f.Ready == true)
