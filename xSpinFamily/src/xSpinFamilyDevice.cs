@@ -1000,7 +1000,7 @@ namespace xSpinFamily
 			spdArr[0] = (byte)(dir?0x051:0x050);
 			byte[] temp = (byte[])spd.Clone();
 			Array.Reverse(temp);
-			Array.Copy(temp,0,spdArr,1,3);
+			Array.Copy(temp,0,spdArr,1,SPD_LENGTH);
 			base.AddTXPack(spdArr);
 		}
 		public virtual void Run(int spd,bool dir)
@@ -1062,7 +1062,7 @@ namespace xSpinFamily
 			posArr[0] = (byte)(dir?0x041:0x040);
 			byte[] temp = (byte[])nstep.Clone();
 			Array.Reverse(temp);
-			Array.Copy(temp,0,posArr,1,3);
+			Array.Copy(temp,0,posArr,1,POS_LENGTH);
 			base.AddTXPack(posArr);
 		}
 		public virtual void Move(int nstep,bool dir)
@@ -1072,7 +1072,7 @@ namespace xSpinFamily
 			{
                 throw new ArgumentOutOfRangeException();
 			}
-			byte[] stepArr = myByteConverter.toByteArray(nstep,3);
+			byte[] stepArr = myByteConverter.toByteArray(nstep,POS_LENGTH);
 			Move(stepArr, dir);
 		}
 		public virtual void Move(int nstep, int dir)
@@ -1095,7 +1095,7 @@ namespace xSpinFamily
 			posArr[0] = 0x60;
 			byte[] temp = (byte[])pos.Clone();
 			Array.Reverse(temp);
-			Array.Copy(temp,0,posArr,1,3);
+			Array.Copy(temp,0,posArr,1,POS_LENGTH);
 			base.AddTXPack(posArr);
 		}
 		public virtual void GoTo(int pos)
@@ -1106,7 +1106,7 @@ namespace xSpinFamily
 			}
 			// Maps a signed target to the 22-bit field. Positive values pass unchanged.
 			int newpos = (pos<0)? pos + ABSPOS_2comp : pos;
-			byte[] posarr = myByteConverter.toByteArray(newpos,3);
+			byte[] posarr = myByteConverter.toByteArray(newpos,POS_LENGTH);
 			GoTo(posarr);
 		}
 
@@ -1116,7 +1116,7 @@ namespace xSpinFamily
 			posArr[0] = (byte)(dir?0x069:0x068);
 			byte[] temp = (byte[])pos.Clone();
 			Array.Reverse(temp);
-			Array.Copy(temp,0,posArr,1,3);
+			Array.Copy(temp,0,posArr,1,POS_LENGTH);
 			base.AddTXPack(posArr);
 		}
 		public virtual void GoTo(int pos, bool dir)
@@ -1126,7 +1126,7 @@ namespace xSpinFamily
 				throw new ArgumentOutOfRangeException();
 			}
 			// Unlike GoTo(int), this overload hands pos to toByteArray unchanged.
-			byte[] posarr = myByteConverter.toByteArray(pos,3);
+			byte[] posarr = myByteConverter.toByteArray(pos,POS_LENGTH);
 			GoTo(posarr, dir);
 		}
 		public virtual void GoTo(int pos, int dir)
@@ -1150,7 +1150,7 @@ namespace xSpinFamily
 			spdarr[0] = (byte)(dir ? (act ? 0x08B : 0x083) : (act ? 0x08A : 0x082));
 			byte[] temp = (byte[])spd.Clone();
 			Array.Reverse(temp);
-			Array.Copy(temp,0,spdarr,1,3);
+			Array.Copy(temp,0,spdarr,1,SPD_LENGTH);
 			base.AddTXPack(spdarr);
 		}
 		//GoUntil(speed, action, direction)
@@ -1160,7 +1160,7 @@ namespace xSpinFamily
 			{
 				throw new ArgumentOutOfRangeException();
 			}
-			byte[] spdarr = myByteConverter.toByteArray(spd,3);
+			byte[] spdarr = myByteConverter.toByteArray(spd,SPD_LENGTH);
 			GoUntil(spdarr, act, dir);
 		}
 		public virtual void GoUntil(int spd, int act, int dir)
