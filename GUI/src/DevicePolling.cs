@@ -75,8 +75,8 @@ namespace GUI
                 if (STATUSpolling) dev.GetParam("STATUS");
                 if (ABS_POSpolling) dev.GetParam("ABS_POS");
                 if (SPEEDpolling) dev.GetParam("SPEED");
-                if (FLAGpolling) { bool f = _chain.FLAG; }
-                if (BUSYpolling) { bool b = _chain.BUSY; }
+                if (FLAGpolling) _ = _chain.FLAG;
+                if (BUSYpolling) _ = _chain.BUSY;
             }
         }
     }

@@ -1033,8 +1033,8 @@ namespace GUI
             // Blocks the calling UI thread for 30 ms before sampling the lines. Assigning
             // resetChkBox.Checked runs RESET_CheckedChanged.
             Thread.Sleep(30);
-            bool b = _chain.BUSY;
-            bool f = _chain.FLAG;
+            _ = _chain.BUSY;
+            _ = _chain.FLAG;
             resetChkBox.Checked = _chain.RESET;
         }
 
@@ -1117,16 +1117,16 @@ namespace GUI
             switch ((int)reg["MOT_STATUS"].ToDouble())
             {
                 case 3:
-                    MotStatusIco.Value = dir ? 1 : 4;
+                    MotStatusIco.Value = dir ? MOT_FW_RUN : MOT_BW_RUN;
                     break;
                 case 1:
-                    MotStatusIco.Value = dir ? 2 : 5;
+                    MotStatusIco.Value = dir ? MOT_FW_ACC : MOT_BW_ACC;
                     break;
                 case 2:
-                    MotStatusIco.Value = dir ? 3 : 6;
+                    MotStatusIco.Value = dir ? MOT_FW_DEC : MOT_BW_DEC;
                     break;
                 default:
-                    MotStatusIco.Value = 0;
+                    MotStatusIco.Value = MOT_STOP;
                     break;
             }
 

@@ -7,7 +7,6 @@ using System.IO;
 using xSpinFamily;
 using LordaTia;
 using GUI.Properties;
-using LordaTia;
 #endregion
 
 namespace GUI
