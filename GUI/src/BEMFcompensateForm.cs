@@ -225,7 +225,7 @@ namespace GUI
 
             // X spacing per sample in step/s, chosen so the 100 samples reach about the target
             // speed. For example, 1000 step/s gives a spacing of 10, so x spans 0 to 990.
-            float fStpPerVDiv = (float)Math.Ceiling(_dFinalSpeed/100);
+            float fStpPerVDiv = (float)Math.Ceiling(_dFinalSpeed/NPOINT);
             DataSource pacc = GenerateCurve((float)_dKvalAcc, (float)_dIntSpd, (float)_dStSlp, (float)_dFnSlpAcc, fStpPerVDiv);
 
             if (linkCurrChkBox.Checked)

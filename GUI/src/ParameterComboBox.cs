@@ -114,8 +114,7 @@ namespace GUI
             if (!this._changedFromInside)
             {
                 // A user change copies the chosen item's value into the parameter.
-                int iSelSindex = this.SelectedIndex;
-                ParameterComboBoxItem item =  (ParameterComboBoxItem) Items[iSelSindex];
+                ParameterComboBoxItem item = (ParameterComboBoxItem)Items[this.SelectedIndex];
                 this.Parameter.Value = item.Value;
             }
             base.OnSelectedIndexChanged(e);

@@ -83,15 +83,15 @@ namespace GUI
             {
                 // Steps the parameter value by one and clamps it at Min; the field shows the
                 // result.
-                int increment = this.Parameter.Value;
+                int newValue = this.Parameter.Value;
                 int imin = this.Parameter.Min;
-                increment--;
-                if (increment < imin)
+                newValue--;
+                if (newValue < imin)
                 {
-                    increment = imin;
+                    newValue = imin;
                 }
 
-                this.Parameter.Value = increment;
+                this.Parameter.Value = newValue;
                 this.UpdateEditText();
             }
         }
@@ -101,14 +101,14 @@ namespace GUI
             if (this.Parameter != null)
             {
                 // Mirror of DownButton, clamped at Max.
-                int num = this.Parameter.Value;
+                int newValue = this.Parameter.Value;
                 int imax = this.Parameter.Max;
-                num++;
-                if (num > imax)
+                newValue++;
+                if (newValue > imax)
                 {
-                    num = imax;
+                    newValue = imax;
                 }
-                this.Parameter.Value = num;
+                this.Parameter.Value = newValue;
                 this.UpdateEditText();
             }
         }
