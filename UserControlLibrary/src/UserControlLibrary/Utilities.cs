@@ -14,7 +14,7 @@ namespace UserControlLibrary
         {
             float check = 1;
             float toCheck = Math.Abs(Value);
-            float sign = 1 * Math.Sign(Value);
+            float sign = Math.Sign(Value);
             if (toCheck > 1)
             {
                 while (check <= toCheck)
